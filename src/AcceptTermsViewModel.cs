@@ -1,7 +1,7 @@
 using System;
 using MvvmCross.Commands;
 using GARDANIA.RegoCheck.Common;
-using GARDANIA.RegoCheck.Common.Constants;
+using static GARDANIA.RegoCheck.Common.Constants;
 
 namespace GARDANIA.RegoCheck
 {

@@ -8,7 +8,6 @@ using Newtonsoft.Json.Linq;
 using System.Text;
 using System.Security;
 using ModernHttpClient;
-using GARDANIA.RegoCheck.Common.Models;
 
 namespace GARDANIA.RegoCheck.Common
 {

@@ -1,5 +1,4 @@
 using System;
-using GARDANIA.RegoCheck.Common.Models;
 using SQLite;
 
 namespace GARDANIA.RegoCheck.Common

@@ -7,7 +7,6 @@ using System.Text;
 using System.Text.RegularExpressions;
 using System.Threading.Tasks;
 using Newtonsoft.Json;
-using GARDANIA.RegoCheck.Common.Models;
 
 using System.Security.Cryptography.X509Certificates;
 using ModernHttpClient;

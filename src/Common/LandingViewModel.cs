@@ -1,6 +1,5 @@
 using System;
 using MvvmCross.Commands;
-using GARDANIA.RegoCheck.Common.Services;
 using Newtonsoft.Json;
 
 namespace GARDANIA.RegoCheck.Common

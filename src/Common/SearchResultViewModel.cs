@@ -1,8 +1,6 @@
 using System;
 using MvvmCross.Commands;
-using GARDANIA.RegoCheck.Common.Services;
 using Newtonsoft.Json;
-using GARDANIA.RegoCheck.Common.Helpers;
 using System.Linq;
 using MvvmCross.ViewModels;
 

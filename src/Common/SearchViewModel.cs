@@ -10,7 +10,7 @@ using static GARDANIA.RegoCheck.Common.Settings;
 namespace GARDANIA.RegoCheck.Common
 {
     using System.Linq;
-    using Constants;
+    using static Constants;
     using static Common.App;
 
     /// <summary>

@@ -125,7 +125,7 @@ namespace GARDANIA.RegoCheck.Droid
         {
             base.OnCreate(savedInstanceState);
 
-            SetContentView(Resource.Layout.app_layout);
+            SetContentView(Resource.Layout.HomeView);
 
             // Drawer and page titles start as the activity title; _title is updated whenever a
             // section is shown.

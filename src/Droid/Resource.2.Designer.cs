@@ -362,6 +362,10 @@ namespace GARDANIA.RegoCheck.Droid {
             
             public const int splash = 2130837670;
             
+            public const int x_markink = 2130837681;
+            
+            public const int left_white_arrow = 2130837682;
+            
             public const int tooltip_frame_dark = 2130837671;
             
             public const int tooltip_frame_light = 2130837672;
@@ -586,6 +590,8 @@ namespace GARDANIA.RegoCheck.Droid {
             public const int info = 2131362002;
             
             public const int italic = 2131361898;
+            
+            public const int itemMenuButton = 2131362200;
             
             public const int item_touch_helper_previous_elevation = 2131361792;
             
@@ -859,6 +865,74 @@ namespace GARDANIA.RegoCheck.Droid {
             
             public const int wrap_content = 2131361847;
             
+            public const int acceptTermsButton = 2131362032;
+            
+            public const int action_addFavourite = 2131362035;
+            
+            public const int action_clearHistory = 2131362036;
+            
+            public const int action_removeFavourite = 2131362037;
+            
+            public const int AppDrawerLayout = 2131362038;
+            
+            public const int appDrawerMenu = 2131362039;
+            
+            public const int atmEntry = 2131362040;
+            
+            public const int coiExpiryEntry = 2131362041;
+            
+            public const int content_fragment = 2131362042;
+            
+            public const int declineTermsButton = 2131362043;
+            
+            public const int descriptionEntry = 2131362044;
+            
+            public const int edtPlateSearch = 2131362045;
+            
+            public const int edtVinSearch = 2131362046;
+            
+            public const int expiryEntry = 2131362047;
+            
+            public const int favouriteToolBar = 2131362048;
+            
+            public const int gcmEntry = 2131362049;
+            
+            public const int gvmEntry = 2131362050;
+            
+            public const int info_online_services = 2131362051;
+            
+            public const int lamEntry = 2131362052;
+            
+            public const int lnkviewhistory = 2131362053;
+            
+            public const int nrtcEntry = 2131362054;
+            
+            public const int plateNumberEntry = 2131362055;
+            
+            public const int purposeOfUseEntry = 2131362056;
+            
+            public const int regoCheckButton = 2131362057;
+            
+            public const int regoStatusBoolEntry = 2131362058;
+            
+            public const int renewNowButton = 2131362059;
+            
+            public const int searchButton = 2131362060;
+            
+            public const int searchHistoryListRecycleView = 2131362061;
+            
+            public const int searchResultAddReminderButton = 2131362062;
+            
+            public const int searchResultCancelButton = 2131362063;
+            
+            public const int tareEntry = 2131362064;
+            
+            public const int viewLAMRulesButton = 2131362066;
+            
+            public const int viewTermsOfUseButton = 2131362067;
+            
+            public const int vinNumberEntry = 2131362068;
+            
             static Id() {
                 global::Android.Runtime.ResourceIdManager.UpdateIdValues();
             }
@@ -1109,6 +1183,25 @@ namespace GARDANIA.RegoCheck.Droid {
         /// <summary>
         ///  Optional mapping to facilitate referencing the Assets from Xamarin.Android
         /// </summary>
+        public class String {
+            
+            public const int app_name = 2131623936;
+            
+            public const int drawer_close = 2131623937;
+            
+            public const int drawer_open = 2131623938;
+            
+            static String() {
+                global::Android.Runtime.ResourceIdManager.UpdateIdValues();
+            }
+            
+            private String() {
+            }
+        }
+        
+        /// <summary>
+        ///  Optional mapping to facilitate referencing the Assets from Xamarin.Android
+        /// </summary>
         public class Menu {
             
             public const int clear_menu = 2131755008;
@@ -1131,6 +1224,8 @@ namespace GARDANIA.RegoCheck.Droid {
         public class Mipmap {
             
             public const int ic_launcher = 2130903040;
+            
+            public const int icon_menu = 2130903041;
             
             static Mipmap() {
                 global::Android.Runtime.ResourceIdManager.UpdateIdValues();

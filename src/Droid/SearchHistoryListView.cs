@@ -19,7 +19,7 @@ using Microsoft.AppCenter.Analytics;
 using Newtonsoft.Json;
 
 using GARDANIA.RegoCheck.Common;
-using GARDANIA.RegoCheck.Common.Constants;
+using static GARDANIA.RegoCheck.Common.Constants;
 using MvvmCross.ViewModels;
 using MvvmCross;
 using MvvmCross.Platforms.Android.Views;
@@ -48,7 +48,7 @@ namespace GARDANIA.RegoCheck.Droid
         {
             base.OnCreateView(inflater, container, savedInstanceState);
 
-            var view = this.BindingInflate(Resource.Layout.SearchHistoryListView, null);
+            var view = this.BindingInflate(LayoutId, null);
 
             var recyclerView = view.FindViewById<RecyclerView>(Resource.Id.searchHistoryListRecycleView);
 
@@ -61,7 +61,7 @@ namespace GARDANIA.RegoCheck.Droid
             // The clear-history menu only appears when there is something to clear.
             if (ViewModel.HasItems)
             {
-                activity.SetMenu(Resource.Menu.HistoryListMenu, this);
+                activity.SetMenu(Resource.Menu.clear_menu, this);
             }
             else
             {
@@ -100,6 +100,16 @@ namespace GARDANIA.RegoCheck.Droid
             set { base.ViewModel = value; }
         }
 
+        /// <summary>
+        /// The layout and dialog texts that FavouriteListView replaces.
+        /// </summary>
+        protected virtual int LayoutId => Resource.Layout.SearchHistoryListView;
+        protected virtual string ConfirmDeleteTitle => CommonLabelsAndMessages.CONFIRM_DELETE_TITLE;
+        protected virtual string ConfirmDeleteMessage => CommonLabelsAndMessages.CONFIRM_DELETE_MESSAGE;
+        protected virtual string OptionsDialogTitle => CommonLabelsAndMessages.SEARCH_HISTORY_OPTIONS_DIALOG_TITLE;
+        protected virtual string ClearAllTitle => CommonLabelsAndMessages.CLEAR_HISTORY_TITLE;
+        protected virtual string ClearAllMessage => CommonLabelsAndMessages.CLEAR_HISTORY_MESSAGE;
+
         public override void OnViewModelSet()
         {
             if (ViewModel != null)
@@ -107,8 +117,8 @@ namespace GARDANIA.RegoCheck.Droid
                 ViewModel.RegisterDeleteAction(obj =>
                 {
                     var dialog = new AlertDialog.Builder(Activity);
-                    dialog.SetTitle(CommonLabelsAndMessages.CONFIRM_DELETE_TITLE);
-                    dialog.SetMessage(CommonLabelsAndMessages.CONFIRM_DELETE_MESSAGE);
+                    dialog.SetTitle(ConfirmDeleteTitle);
+                    dialog.SetMessage(ConfirmDeleteMessage);
                     dialog.SetPositiveButton("Yes", (senderAlert, args) =>
                     {
                         // Reload follows the delete so the list shows the change.
@@ -124,7 +134,7 @@ namespace GARDANIA.RegoCheck.Droid
 
                 ViewModel.RegisterShowMenuAction(obj =>
                 {
-                    new SearchHistoryOptionsDialog(obj, CommonLabelsAndMessages.SEARCH_HISTORY_OPTIONS_DIALOG_TITLE, CommonLabelsAndMessages.OPTIONS_DIALOG_CANCEL).Show(Activity.FragmentManager, "SearchHistoryOptions");
+                    new SearchHistoryOptionsDialog(obj, OptionsDialogTitle, CommonLabelsAndMessages.OPTIONS_DIALOG_CANCEL).Show(Activity.FragmentManager, "SearchHistoryOptions");
                 });
 
                 ViewModel.RegisterSearchAction(obj =>
@@ -163,8 +173,8 @@ namespace GARDANIA.RegoCheck.Droid
                 ViewModel.RegisterClearSearchHistoryAction(() =>
                 {
                     var dialog = new AlertDialog.Builder(Activity);
-                    dialog.SetTitle(CommonLabelsAndMessages.CLEAR_HISTORY_TITLE);
-                    dialog.SetMessage(CommonLabelsAndMessages.CLEAR_HISTORY_MESSAGE);
+                    dialog.SetTitle(ClearAllTitle);
+                    dialog.SetMessage(ClearAllMessage);
                     dialog.SetPositiveButton("Yes", (senderAlert, args) =>
                     {
                         ViewModel.ClearSearchHistory();

@@ -15,7 +15,7 @@ using Android.Graphics;
 using Android.Provider;
 
 using GARDANIA.RegoCheck.Common;
-using GARDANIA.RegoCheck.Common.Constants;
+using static GARDANIA.RegoCheck.Common.Constants;
 using AndroidHUD;
 
 using System.Net.Http;
@@ -45,7 +45,7 @@ namespace GARDANIA.RegoCheck.Droid
         /// </summary>
         protected override void OnViewModelSet()
         {
-            SetContentView(Resource.Layout.SearchResult);
+            SetContentView(Resource.Layout.SearchResultView);
 
             toolBar = FindViewById<Toolbar>(Resource.Id.favouriteToolBar);
 
@@ -58,11 +58,11 @@ namespace GARDANIA.RegoCheck.Droid
                 // remove action, a non-favourite the menu holding the add action.
                 if (ViewModel.IsFavourite)
                 {
-                    toolBar.InflateMenu(Resource.Menu.FavouriteMenu);
+                    toolBar.InflateMenu(Resource.Menu.favourite_enabled_menu);
                 }
                 else
                 {
-                    toolBar.InflateMenu(Resource.Menu.NonFavouriteMenu);
+                    toolBar.InflateMenu(Resource.Menu.favourite_disabled_menu);
                 }
 
                 toolBar.SetNavigationIcon(Resource.Drawable.left_white_arrow);
@@ -252,11 +252,11 @@ namespace GARDANIA.RegoCheck.Droid
 
                 if (enabled)
                 {
-                    toolBar.InflateMenu(Resource.Menu.FavouriteMenu);
+                    toolBar.InflateMenu(Resource.Menu.favourite_enabled_menu);
                 }
                 else
                 {
-                    toolBar.InflateMenu(Resource.Menu.NonFavouriteMenu);
+                    toolBar.InflateMenu(Resource.Menu.favourite_disabled_menu);
                 }
             }
         }

@@ -111,7 +111,7 @@ namespace GARDANIA.RegoCheck.Droid
 
             // The first resume checks the version in the background. Later resumes reuse the
             // stored status and prompt only if the prompt has not been shown yet.
-            if (GARDANIA.RegoCheck.Common.App.ApplicationVersionStatus == RegoCheck.Common.App.VersionStatus.NotChecked)
+            if (GARDANIA.RegoCheck.Common.App.ApplicationVersionStatus == RegoCheck.Common.App.VersionStatus.Unknown)
             {
                 // Kept off the UI thread so the version lookup does not hold up the resume.
                 Task.Run(async () =>

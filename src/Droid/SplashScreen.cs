@@ -18,7 +18,7 @@ namespace GARDANIA.RegoCheck.Droid
 		, ScreenOrientation = ScreenOrientation.Portrait)]
 	public class SplashScreen : MvxSplashScreenActivity
 	{
-        public SplashScreen() : base(Resource.Layout.activity_splash)
+        public SplashScreen() : base(Resource.Layout.SplashScreen)
         {
           
         }

@@ -1,0 +1,312 @@
+// Stand-in for Mono.Android's Android.App.Application and Activity, and for the activity
+// manager that runs the app's activity stack on the UI thread.
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
+using Android.Content;
+using Android.Content.PM;
+using Android.Content.Res;
+using Android.OS;
+using Android.Views;
+using Android.Widget;
+
+namespace Android.App
+{
+    public class Application : ContextWrapper
+    {
+        public static Android.Content.Context Context { get; internal set; }
+
+        /// <summary>Stand-in only: the UI thread's context, set by the device.</summary>
+        public static System.Threading.SynchronizationContext SynchronizationContext { get; set; }
+
+        public interface IActivityLifecycleCallbacks
+        {
+            void OnActivityCreated(Activity activity, Bundle savedInstanceState);
+            void OnActivityDestroyed(Activity activity);
+            void OnActivityPaused(Activity activity);
+            void OnActivityResumed(Activity activity);
+            void OnActivitySaveInstanceState(Activity activity, Bundle outState);
+            void OnActivityStarted(Activity activity);
+            void OnActivityStopped(Activity activity);
+        }
+    }
+
+    public class Activity : ContextWrapper
+    {
+        FrameLayout _content;
+        FragmentManager _fragmentManager;
+        internal Result ResultCode = Result.Canceled;
+        internal Intent ResultData;
+        internal (Activity Caller, int RequestCode, Java.Lang.Object Fragment) ResultTo;
+        internal bool Started, Resumed, Destroyed;
+        internal readonly Menu OptionsMenu = new Menu();
+
+        public Intent Intent { get; set; }
+
+        public string Title { get; set; }
+
+        public bool IsFinishing { get; internal set; }
+
+        public View CurrentFocus { get; internal set; }
+
+        public virtual LayoutInflater LayoutInflater => LayoutInflater.From(this);
+
+        public FragmentManager FragmentManager => _fragmentManager ??= new FragmentManager(this);
+
+        /// <summary>The window's content frame, which holds the content view.</summary>
+        internal FrameLayout Content => _content ??= new FrameLayout(this);
+
+        protected virtual void OnCreate(Bundle savedInstanceState)
+        {
+        }
+
+        protected virtual void OnPostCreate(Bundle savedInstanceState)
+        {
+        }
+
+        protected virtual void OnStart()
+        {
+        }
+
+        protected virtual void OnResume()
+        {
+        }
+
+        protected virtual void OnPostResume()
+        {
+        }
+
+        protected virtual void OnPause()
+        {
+        }
+
+        protected virtual void OnStop()
+        {
+        }
+
+        protected virtual void OnDestroy()
+        {
+        }
+
+        protected virtual void OnNewIntent(Intent intent)
+        {
+        }
+
+        protected virtual void OnSaveInstanceState(Bundle outState)
+        {
+        }
+
+        protected virtual void OnActivityResult(int requestCode, Result resultCode, Intent data)
+        {
+        }
+
+        public virtual void OnConfigurationChanged(Configuration newConfig)
+        {
+        }
+
+        public virtual void OnRequestPermissionsResult(int requestCode, string[] permissions, [Android.Runtime.GeneratedEnum] Permission[] grantResults)
+        {
+        }
+
+        public virtual bool OnCreateOptionsMenu(IMenu menu) => true;
+
+        public virtual bool OnPrepareOptionsMenu(IMenu menu) => true;
+
+        public virtual bool OnOptionsItemSelected(IMenuItem item) => false;
+
+        public virtual void OnBackPressed() => Finish();
+
+        public virtual void SetContentView(int layoutResID) => SetContentView(LayoutInflater.Inflate(layoutResID, null));
+
+        public virtual void SetContentView(View view)
+        {
+            Content.RemoveAllViews();
+            Content.AddView(view);
+        }
+
+        public View FindViewById(int id) => Content.FindViewById(id);
+
+        public T FindViewById<T>(int id) where T : View => (T)FindViewById(id);
+
+        public override void StartActivity(Intent intent) => ActivityManager.Start(intent, this, -1, null);
+
+        public virtual void StartActivityForResult(Intent intent, int requestCode) => ActivityManager.Start(intent, this, requestCode, null);
+
+        public void SetResult(Result resultCode) => SetResult(resultCode, null);
+
+        public void SetResult(Result resultCode, Intent data)
+        {
+            ResultCode = resultCode;
+            ResultData = data;
+        }
+
+        public virtual void Finish()
+        {
+            if (IsFinishing)
+                return;
+            IsFinishing = true;
+            Looper.MainLooper.Post(() => ActivityManager.Finished(this));
+        }
+
+        public void RunOnUiThread(Action action)
+        {
+            if (Looper.MainLooper.IsCurrentThread)
+                action();
+            else
+                Looper.MainLooper.Post(action);
+        }
+
+        public void RequestPermissions(string[] permissions, int requestCode) => DeviceState.RequestPermissions(this, permissions, requestCode);
+
+        public bool ShouldShowRequestPermissionRationale(string permission) => DeviceState.WasDenied(permission);
+
+        public void InvalidateOptionsMenu() => Looper.MainLooper.Post(CreateOptionsMenu);
+
+        internal void CreateOptionsMenu()
+        {
+            if (Destroyed)
+                return;
+            OptionsMenu.Clear();
+            if (OnCreateOptionsMenu(OptionsMenu))
+                OnPrepareOptionsMenu(OptionsMenu);
+        }
+
+        /// <summary>An options item was picked: the activity first, then (FragmentActivity) its fragments.</summary>
+        internal virtual bool PerformOptionsItemSelected(IMenuItem item) => OnOptionsItemSelected(item);
+
+        internal virtual void DeliverResult(int requestCode, Result resultCode, Intent data, Java.Lang.Object fragment) =>
+            OnActivityResult(requestCode, resultCode, data);
+
+        internal void PerformCreate()
+        {
+            OnCreate(null);
+            PerformStart();
+            OnPostCreate(null);
+            PerformResume();
+            Looper.MainLooper.Post(CreateOptionsMenu);
+        }
+
+        internal void PerformStart()
+        {
+            OnStart();
+            Started = true;
+        }
+
+        internal void PerformResume()
+        {
+            OnResume();
+            OnPostResume();
+            Resumed = true;
+        }
+
+        internal void PerformPause()
+        {
+            Resumed = false;
+            OnPause();
+        }
+
+        internal void PerformStop()
+        {
+            Started = false;
+            OnStop();
+        }
+
+        internal void PerformDestroy()
+        {
+            Destroyed = true;
+            OnDestroy();
+        }
+
+        internal void PerformNewIntent(Intent intent) => OnNewIntent(intent);
+    }
+
+    /// <summary>The app's activity stack: starts, finishes and hands back results, each step posted
+    /// to the UI thread as Android does.</summary>
+    internal static class ActivityManager
+    {
+        internal static readonly List<Activity> Stack = new List<Activity>();
+
+        internal static Activity Top => Stack.LastOrDefault();
+
+        internal static void Start(Intent intent, Activity caller, int requestCode, Java.Lang.Object fragment)
+        {
+            if (intent.ComponentType == null || !typeof(Activity).IsAssignableFrom(intent.ComponentType))
+            {
+                DeviceState.SendOutside(intent);
+                if (requestCode >= 0)
+                    Looper.MainLooper.Post(() => caller.DeliverResult(requestCode, Result.Canceled, null, fragment));
+                return;
+            }
+            if (requestCode >= 0 && intent.Flags.HasFlag(ActivityFlags.NewTask))
+            {
+                // A result cannot cross into a new task: Android cancels it at once.
+                Looper.MainLooper.Post(() => caller.DeliverResult(requestCode, Result.Canceled, null, fragment));
+                requestCode = -1;
+            }
+            Looper.MainLooper.Post(() => Launch(intent, caller, requestCode, fragment));
+        }
+
+        static void Launch(Intent intent, Activity caller, int requestCode, Java.Lang.Object fragment)
+        {
+            var attribute = intent.ComponentType.GetCustomAttribute<ActivityAttribute>() ?? new ActivityAttribute();
+            ResourceTable.Resolve(attribute.Theme);
+            ResourceTable.Resolve(attribute.Icon);
+            var top = Top;
+            if (top != null && top.GetType() == intent.ComponentType && !top.IsFinishing
+                && (attribute.LaunchMode == LaunchMode.SingleTop || intent.Flags.HasFlag(ActivityFlags.SingleTop)))
+            {
+                top.PerformPause();
+                top.PerformNewIntent(intent);
+                top.PerformResume();
+                return;
+            }
+            var activity = (Activity)Activator.CreateInstance(intent.ComponentType);
+            activity.Intent = intent;
+            activity.Title = ResourceTable.Resolve(attribute.Label) ?? DeviceState.Label;
+            activity.ResultTo = (caller, requestCode, fragment);
+            if (top != null && top.Resumed)
+                top.PerformPause();
+            Stack.Add(activity);
+            activity.PerformCreate();
+            if (top != null && !top.Destroyed)
+            {
+                if (top.Started)
+                    top.PerformStop();
+                var topAttribute = top.GetType().GetCustomAttribute<ActivityAttribute>();
+                if (topAttribute != null && topAttribute.NoHistory && !top.IsFinishing)
+                {
+                    top.IsFinishing = true;
+                    Stack.Remove(top);
+                    top.PerformDestroy();
+                }
+            }
+        }
+
+        internal static void Finished(Activity activity)
+        {
+            if (activity.Destroyed)
+                return;
+            var wasTop = Top == activity;
+            if (activity.Resumed)
+                activity.PerformPause();
+            Stack.Remove(activity);
+            var (caller, requestCode, fragment) = activity.ResultTo;
+            if (caller != null && requestCode >= 0 && !caller.Destroyed)
+                caller.DeliverResult(requestCode, activity.ResultCode, activity.ResultData, fragment);
+            var next = Top;
+            if (wasTop && next != null)
+            {
+                if (!next.Started)
+                    next.PerformStart();
+                if (!next.Resumed)
+                    next.PerformResume();
+            }
+            if (activity.Started)
+                activity.PerformStop();
+            activity.PerformDestroy();
+            if (Stack.Count == 0)
+                DeviceState.End("app ended");
+        }
+    }
+}
