@@ -8,6 +8,18 @@ namespace GARDANIA.RegoCheck.Common {
         public GetRegistrationStatusClient() {
         }
         
+        public GetRegistrationStatusClient(string endpointConfigurationName) : 
+                base(endpointConfigurationName) {
+        }
+        
+        public GetRegistrationStatusClient(string endpointConfigurationName, string remoteAddress) : 
+                base(endpointConfigurationName, remoteAddress) {
+        }
+        
+        public GetRegistrationStatusClient(string endpointConfigurationName, System.ServiceModel.EndpointAddress remoteAddress) : 
+                base(endpointConfigurationName, remoteAddress) {
+        }
+        
         public GetRegistrationStatusClient(System.ServiceModel.Channels.Binding binding, System.ServiceModel.EndpointAddress remoteAddress) : 
                 base(binding, remoteAddress) {
         }

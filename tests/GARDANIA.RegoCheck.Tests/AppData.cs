@@ -15,6 +15,7 @@ namespace GARDANIA.RegoCheck.Tests
             var home = Path.Combine(Path.GetTempPath(), "regocheck-tests-" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(home);
             Environment.SetEnvironmentVariable("HOME", home);
+            Environment.SetEnvironmentVariable("XDG_DOCUMENTS_DIR", home);
             DbHelper.InitalizeDatabase(null);
         }
 
