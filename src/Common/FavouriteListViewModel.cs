@@ -45,5 +45,17 @@ namespace GARDANIA.RegoCheck.Common
         {
             _favourites.DeleteAll();
         }
+
+        /// <summary>
+        /// The result screen can remove a favourite, so the rows are read again whenever the list
+        /// shows.
+        /// </summary>
+        public override void IsVisible(bool isVisible)
+        {
+            if (isVisible)
+            {
+                Reload();
+            }
+        }
     }
 }

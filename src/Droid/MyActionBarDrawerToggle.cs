@@ -17,8 +17,6 @@ namespace GARDANIA.RegoCheck.Droid
 
         public event ActionBarDrawerChangedEventHandler DrawerClosed;
         public event ActionBarDrawerChangedEventHandler DrawerOpened;
-        public event ActionBarDrawerChangedEventHandler DrawerSlide;
-        public event ActionBarDrawerChangedEventHandler DrawerStateChanged;
 
         public override void OnDrawerClosed(View drawerView)
         {
@@ -32,18 +30,6 @@ namespace GARDANIA.RegoCheck.Droid
             base.OnDrawerOpened(drawerView);
         }
 
-        public override void OnDrawerSlide(View drawerView, float slideOffset)
-        {
-            DrawerSlide?.Invoke(this, new ActionBarDrawerEventArgs { DrawerView = drawerView, SlideOffset = slideOffset });
-            base.OnDrawerSlide(drawerView, slideOffset);
-        }
-
-        public override void OnDrawerStateChanged(int newState)
-        {
-            DrawerStateChanged?.Invoke(this, new ActionBarDrawerEventArgs { NewState = newState });
-            base.OnDrawerStateChanged(newState);
-        }
-
         /// <summary>
         /// Drops every handler so the toggle no longer holds the activity that subscribed.
         /// </summary>
@@ -51,8 +37,6 @@ namespace GARDANIA.RegoCheck.Droid
         {
             DrawerClosed = null;
             DrawerOpened = null;
-            DrawerSlide = null;
-            DrawerStateChanged = null;
         }
     }
 }
