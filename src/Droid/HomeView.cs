@@ -117,7 +117,7 @@ namespace GARDANIA.RegoCheck.Droid
             }
             else
             {
-                base.OnBackPressed();
+                Finish();
             }
         }
 
