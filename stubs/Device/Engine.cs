@@ -12,11 +12,6 @@ using System.Threading;
 using Android.App;
 using Android.Content;
 using Android.OS;
-using Android.Support.V7.Widget;
-using Android.Text;
-using Android.Views;
-using Android.Views.InputMethods;
-using Android.Widget;
 
 namespace Device
 {
@@ -48,12 +43,13 @@ namespace Device
             {
                 var app = AssemblyLoadContext.GetLoadContext(typeof(Engine).Assembly)
                     .LoadFromAssemblyName(new AssemblyName(Path.GetFileNameWithoutExtension(appPath)));
-                DeviceState.Install(app, Path.GetDirectoryName(appPath), home);
-                Application.Context = new Application();
+                Application.Install(app, Path.GetDirectoryName(appPath), home);
                 var launcher = app.GetTypes().FirstOrDefault(t => t.GetCustomAttribute<ActivityAttribute>()?.MainLauncher == true)
                     ?? throw new Java.Lang.RuntimeException("no activity of the app is MainLauncher");
                 Application.Context.StartActivity(new Intent(Application.Context, launcher) { Action = Intent.ActionMain });
             });
+            // The user acts on the first screen only once it shows.
+            WaitQuiet();
             return new object[]
             {
                 (Func<string, string>)Send,
@@ -129,7 +125,10 @@ namespace Device
                         _looper.Quit();
                         return "";
                     case "wait":
-                        Thread.Sleep(int.Parse(Arg(words, 1), CultureInfo.InvariantCulture));
+                        if (int.TryParse(Arg(words, 1), NumberStyles.Integer, CultureInfo.InvariantCulture, out var ms))
+                            Thread.Sleep(ms);
+                        else
+                            note = "wait takes milliseconds";
                         break;
                     case "network":
                         DeviceState.NetworkOn = Arg(words, 1) == "on";

@@ -52,15 +52,17 @@ namespace Device
             }
         }
 
-        /// <summary>The window that takes touches: the top dialog's, else the top activity's content.</summary>
-        internal static ViewGroup Window
+        /// <summary>The window that takes touches: the top dialog's, else an open drawer that lies over the
+        /// top activity's content, else that content.</summary>
+        internal static View Window
         {
             get
             {
                 var dialog = Dialogs.LastOrDefault();
                 var window = dialog != null ? dialog.Window : Top?.Content;
                 window?.Layout();
-                return window;
+                var drawer = Shown(window).OfType<DrawerLayout>().FirstOrDefault(d => d.Drawers.Any(d.IsDrawerOpen));
+                return drawer?.Drawers.First(drawer.IsDrawerOpen) ?? window;
             }
         }
 
@@ -135,7 +137,7 @@ namespace Device
             return Messages(s).ToString();
         }
 
-        /// <summary>HUD messages while they show (a toast or error at least once), then intents sent out.</summary>
+        /// <summary>HUD messages while they show (each at least once), then intents sent out.</summary>
         static StringBuilder Messages(StringBuilder s)
         {
             lock (DeviceState.Lock)
@@ -143,8 +145,8 @@ namespace Device
                 foreach (var h in DeviceState.Hud)
                 {
                     var live = !h.Dismissed && (h.Expires == null || h.Expires > DateTime.UtcNow);
-                    if (live || (!h.Printed && h.Kind != "hud"))
-                        s.Append(h.Kind).Append(": ").Append(Esc(h.Text)).Append('\n');
+                    if (live || !h.Printed)
+                        s.Append(h.Kind).Append(": ").Append(Esc(h.Text?.TrimEnd())).Append('\n');
                     h.Printed = true;
                 }
                 DeviceState.Hud.RemoveAll(h => h.Dismissed || (h.Expires != null && h.Expires <= DateTime.UtcNow));

@@ -20,6 +20,14 @@ namespace Android.App
         /// <summary>Stand-in only: the UI thread's context, set by the device.</summary>
         public static System.Threading.SynchronizationContext SynchronizationContext { get; set; }
 
+        /// <summary>Stand-in only: installs the app from its folder, with home as its data folder, and
+        /// makes the application context, as the device does at boot (tests run app code this way).</summary>
+        public static void Install(Assembly app, string appFolder, string home)
+        {
+            DeviceState.Install(app, appFolder, home);
+            Context = new Application();
+        }
+
         public interface IActivityLifecycleCallbacks
         {
             void OnActivityCreated(Activity activity, Bundle savedInstanceState);

@@ -155,8 +155,13 @@ namespace Android.Support.V4.App
             return this;
         }
 
-        /// <summary>Runs the transaction at once (Android runs it on the next UI-thread turn).</summary>
-        public int Commit() => _manager.Execute(this);
+        /// <summary>Runs the transaction on the next UI-thread turn, as Android does, so that a fragment
+        /// that fails to build crashes the app there.</summary>
+        public int Commit()
+        {
+            Looper.MainLooper.Post(() => _manager.Execute(this));
+            return -1;
+        }
 
         public int CommitAllowingStateLoss() => Commit();
     }
@@ -240,6 +245,9 @@ namespace Android.Support.V4.App
             _state = state;
             foreach (var f in Added.ToList())
                 MoveTo(f, state);
+            if (state == Initializing)
+                foreach (var f in _backStack.SelectMany(r => r).SelectMany(r => r.Removed).Distinct().ToList())
+                    MoveTo(f, Initializing);
         }
 
         void MoveTo(Fragment f, int target)

@@ -263,6 +263,8 @@ namespace MvvmCross.Platforms.Android.Binding.Views
 
         public object GetRawItem(int position) => _items[position];
 
+        internal object ItemOf(View row) => _rows[row].DataContext;
+
         public override Java.Lang.Object GetItem(int position) => new MvxJavaContainer(_items[position]);
 
         public override long GetItemId(int position) => position;
@@ -381,7 +383,8 @@ namespace MvvmCross.Droid.Support.V7.AppCompat.Widget
         public MvxAppCompatAutoCompleteTextView(Context context, IAttributeSet attrs) : base(context, attrs)
         {
             Adapter = _adapter = new MvxAdapter(context) { ItemTemplateId = MvxBindingContextOwnerExtensions.TemplateId(attrs) };
-            ItemClick += (sender, e) => SelectedObject = _adapter.GetRawItem(e.Position);
+            // The item of the row the user touched: the text it put in the field may already have changed ItemsSource.
+            ItemClick += (sender, e) => SelectedObject = _adapter.ItemOf(e.View);
         }
 
         public IEnumerable ItemsSource
