@@ -29,12 +29,13 @@ namespace GARDANIA.RegoCheck.Tests
             return phone;
         }
 
-        /// <summary>Puts a file into the data folder that the running stand-in service serves, for one test.</summary>
+        /// <summary>Puts a file into the data folder that the running stand-in service serves (null content:
+        /// takes it away), for one test.</summary>
         public static IDisposable Serve(string fileName, string content)
         {
             var path = Path.Combine(Environment.GetEnvironmentVariable("REGISTRY_DATA"), fileName);
             var before = File.Exists(path) ? File.ReadAllText(path) : null;
-            File.WriteAllText(path, content);
+            if (content == null) File.Delete(path); else File.WriteAllText(path, content);
             return new Restore(() => { if (before == null) File.Delete(path); else File.WriteAllText(path, before); });
         }
 
