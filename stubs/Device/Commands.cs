@@ -112,8 +112,7 @@ namespace Device
             {
                 if (v.Parent is AbsListView list && !v.Clickable)
                 {
-                    var position = list.Rows.Rows.IndexOf(v);
-                    list.PerformItemClick(v, position, list.Adapter.GetItemId(position));
+                    list.PerformItemClick(v, list.Rows.Rows.IndexOf(v));
                     return "";
                 }
                 if (v.Clickable)
@@ -141,7 +140,7 @@ namespace Device
                     auto.PerformCompletion(n - 1);
                     break;
                 case AbsListView list:
-                    list.PerformItemClick(rows[n - 1], n - 1, list.Adapter.GetItemId(n - 1));
+                    list.PerformItemClick(rows[n - 1], n - 1);
                     break;
                 default:
                     rows[n - 1].PerformClick();
@@ -153,14 +152,12 @@ namespace Device
         static string Menu(string token)
         {
             var top = Screen.Top;
-            bool Matches(IMenuItem i) => i.IsVisible && (token.StartsWith("\"") ? i.Title == Unquote(token) : Android.Content.Res.ResourceTable.IdName(i.ItemId) == token);
+            bool Matches(MenuItem i) => i.IsVisible && (token.StartsWith("\"") ? i.Title == Unquote(token) : Android.Content.Res.ResourceTable.IdName(i.ItemId) == token);
             foreach (var toolbar in Screen.Shown(top?.Content).OfType<Toolbar>())
             {
                 var item = ((Menu)toolbar.Menu).Items.FirstOrDefault(Matches);
                 if (item == null)
                     continue;
-                if (!item.IsEnabled)
-                    return token + " is disabled";
                 if (toolbar.MenuItemClickListener != null)
                     toolbar.MenuItemClickListener.OnMenuItemClick(item);
                 else
@@ -182,11 +179,11 @@ namespace Device
                 DeviceState.Answer(prompt, false);
                 return "";
             }
+            // Back cancels the top dialog.
             var dialog = Screen.Dialogs.LastOrDefault();
             if (dialog != null)
             {
-                if (dialog.Cancelable)
-                    dialog.Cancel();
+                dialog.Dismiss();
                 return "";
             }
             var top = Screen.Top;

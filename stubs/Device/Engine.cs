@@ -46,7 +46,7 @@ namespace Device
                 Application.Install(app, Path.GetDirectoryName(appPath), home);
                 var launcher = app.GetTypes().FirstOrDefault(t => t.GetCustomAttribute<ActivityAttribute>()?.MainLauncher == true)
                     ?? throw new Java.Lang.RuntimeException("no activity of the app is MainLauncher");
-                Application.Context.StartActivity(new Intent(Application.Context, launcher) { Action = Intent.ActionMain });
+                Application.Context.StartActivity(new Intent(Application.Context, launcher));
             });
             // The user acts on the first screen only once it shows.
             WaitQuiet();

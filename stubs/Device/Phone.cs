@@ -25,13 +25,12 @@ namespace Device
         }
 
         /// <summary>Installs and starts the app with <paramref name="home"/> as its data folder.
-        /// The app is the assembly named by this program's "App" metadata, next to it, unless
-        /// <paramref name="appPath"/> names another.</summary>
-        public static Phone Boot(string home, string appPath = null)
+        /// The app is the assembly named by this program's "App" metadata, next to it.</summary>
+        public static Phone Boot(string home)
         {
             var device = typeof(Phone).Assembly;
             var appName = device.GetCustomAttributes<AssemblyMetadataAttribute>().First(a => a.Key == "App").Value;
-            appPath = Path.GetFullPath(appPath ?? Path.Combine(Path.GetDirectoryName(device.Location), appName + ".dll"));
+            var appPath = Path.Combine(Path.GetDirectoryName(device.Location), appName + ".dll");
             var context = new PhoneLoadContext("phone" + ++_boots, appPath, device.Location);
             var engine = context.LoadFromAssemblyName(device.GetName()).GetType("Device.Engine");
             return new Phone((object[])engine.GetMethod("Start").Invoke(null, new object[] { Path.GetFullPath(home), appPath }));

@@ -8,16 +8,14 @@ namespace Device
     {
         public static int Main(string[] args)
         {
-            string home = "device-home", app = null;
+            var home = "device-home";
             for (var i = 0; i + 1 < args.Length; i += 2)
             {
                 if (args[i] == "--home")
                     home = args[i + 1];
-                else if (args[i] == "--app")
-                    app = args[i + 1];
             }
             var screen = Console.Out;
-            using (var phone = Phone.Boot(home, app))
+            using (var phone = Phone.Boot(home))
             {
                 screen.WriteLine(phone.Screen());
                 string line;

@@ -20,9 +20,6 @@ namespace Device
         {
             [typeof(AutoCompleteTextView)] = "AutoComplete",
             [typeof(EditText)] = "EditText",
-            [typeof(CheckBox)] = "CheckBox",
-            [typeof(Switch)] = "Switch",
-            [typeof(RadioButton)] = "RadioButton",
             [typeof(Button)] = "Button",
             [typeof(TextView)] = "Text",
             [typeof(ImageButton)] = "ImageButton",
@@ -52,14 +49,15 @@ namespace Device
             }
         }
 
-        /// <summary>The window that takes touches: the top dialog's, else an open drawer that lies over the
-        /// top activity's content, else that content.</summary>
+        /// <summary>The window that takes touches: none while a dialog shows (only its buttons take
+        /// them), else an open drawer that lies over the top activity's content, else that content.</summary>
         internal static View Window
         {
             get
             {
-                var dialog = Dialogs.LastOrDefault();
-                var window = dialog != null ? dialog.Window : Top?.Content;
+                if (Dialogs.Count > 0)
+                    return null;
+                var window = Top?.Content;
                 window?.Layout();
                 var drawer = Shown(window).OfType<DrawerLayout>().FirstOrDefault(d => d.Drawers.Any(d.IsDrawerOpen));
                 return drawer?.Drawers.First(drawer.IsDrawerOpen) ?? window;
@@ -125,8 +123,6 @@ namespace Device
                 if (alert?.Message != null)
                     s.Append(": ").Append(Esc(alert.Message));
                 s.Append('\n');
-                dialog.Window?.Layout();
-                View(s, dialog.Window, 1);
                 var buttons = dialog.Buttons.ToList();
                 if (buttons.Count > 0)
                     s.Append("  buttons: ").Append(string.Join(" ", buttons.Select(b => "[" + b.Text + "]"))).Append('\n');
@@ -144,12 +140,12 @@ namespace Device
             {
                 foreach (var h in DeviceState.Hud)
                 {
-                    var live = !h.Dismissed && (h.Expires == null || h.Expires > DateTime.UtcNow);
+                    var live = !h.Dismissed && h.Expires > DateTime.UtcNow;
                     if (live || !h.Printed)
                         s.Append(h.Kind).Append(": ").Append(Esc(h.Text?.TrimEnd())).Append('\n');
                     h.Printed = true;
                 }
-                DeviceState.Hud.RemoveAll(h => h.Dismissed || (h.Expires != null && h.Expires <= DateTime.UtcNow));
+                DeviceState.Hud.RemoveAll(h => h.Dismissed || h.Expires <= DateTime.UtcNow);
                 foreach (var sent in DeviceState.Sent)
                     s.Append("sent: ").Append(sent).Append('\n');
                 DeviceState.Sent.Clear();
@@ -215,8 +211,6 @@ namespace Device
                     break;
                 case TextView text:
                     s.Append(" \"").Append(Esc(text.Text)).Append('"');
-                    if (text.Text.Length == 0 && !string.IsNullOrEmpty(text.Hint))
-                        s.Append(" hint \"").Append(Esc(text.Hint)).Append('"');
                     foreach (var d in text.GetCompoundDrawables().Where(d => d != null))
                         s.Append(" <").Append(d.Name).Append('>');
                     break;
@@ -228,21 +222,12 @@ namespace Device
                 s.Append(" (empty)");
             if (!v.Enabled)
                 s.Append(" (disabled)");
-            if (v is CompoundButton c && c.Checked)
-                s.Append(" (checked)");
             if (v is AutoCompleteTextView a && a.IsPopupShowing)
                 s.Append(" (dropdown)");
             return s.ToString();
         }
 
-        static string Item(IMenuItem item)
-        {
-            var menuItem = (MenuItem)item;
-            var id = ResourceTable.IdName(item.ItemId);
-            return (id != null ? "[" + id + "] " : "")
-                + (item.Title != null ? "\"" + Esc(item.Title) + "\"" : "<" + menuItem.Icon?.Substring(menuItem.Icon.IndexOf('/') + 1) + ">")
-                + (item.IsEnabled ? "" : " (disabled)");
-        }
+        static string Item(MenuItem item) => "[" + ResourceTable.IdName(item.ItemId) + "] \"" + Esc(item.Title) + "\"";
 
         internal static string Esc(string text) => (text ?? "").Replace("\r", "").Replace("\n", "\\n");
     }

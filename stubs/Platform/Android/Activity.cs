@@ -13,7 +13,7 @@ using Android.Widget;
 
 namespace Android.App
 {
-    public class Application : ContextWrapper
+    public class Application : Context
     {
         public static Android.Content.Context Context { get; internal set; }
 
@@ -40,13 +40,12 @@ namespace Android.App
         }
     }
 
-    public class Activity : ContextWrapper
+    public class Activity : Context
     {
         FrameLayout _content;
         FragmentManager _fragmentManager;
         internal Result ResultCode = Result.Canceled;
-        internal Intent ResultData;
-        internal (Activity Caller, int RequestCode, Java.Lang.Object Fragment) ResultTo;
+        internal (Activity Caller, int RequestCode, Support.V4.App.Fragment Fragment) ResultTo;
         internal bool Started, Resumed, Destroyed;
         internal readonly Menu OptionsMenu = new Menu();
 
@@ -58,7 +57,7 @@ namespace Android.App
 
         public View CurrentFocus { get; internal set; }
 
-        public virtual LayoutInflater LayoutInflater => LayoutInflater.From(this);
+        public LayoutInflater LayoutInflater => LayoutInflater.From(this);
 
         public FragmentManager FragmentManager => _fragmentManager ??= new FragmentManager(this);
 
@@ -89,23 +88,11 @@ namespace Android.App
         {
         }
 
-        protected virtual void OnStop()
-        {
-        }
-
         protected virtual void OnDestroy()
         {
         }
 
-        protected virtual void OnNewIntent(Intent intent)
-        {
-        }
-
         protected virtual void OnSaveInstanceState(Bundle outState)
-        {
-        }
-
-        protected virtual void OnActivityResult(int requestCode, Result resultCode, Intent data)
         {
         }
 
@@ -127,7 +114,7 @@ namespace Android.App
 
         public virtual void SetContentView(int layoutResID) => SetContentView(LayoutInflater.Inflate(layoutResID, null));
 
-        public virtual void SetContentView(View view)
+        public void SetContentView(View view)
         {
             Content.RemoveAllViews();
             Content.AddView(view);
@@ -137,17 +124,7 @@ namespace Android.App
 
         public T FindViewById<T>(int id) where T : View => (T)FindViewById(id);
 
-        public override void StartActivity(Intent intent) => ActivityManager.Start(intent, this, -1, null);
-
-        public virtual void StartActivityForResult(Intent intent, int requestCode) => ActivityManager.Start(intent, this, requestCode, null);
-
-        public void SetResult(Result resultCode) => SetResult(resultCode, null);
-
-        public void SetResult(Result resultCode, Intent data)
-        {
-            ResultCode = resultCode;
-            ResultData = data;
-        }
+        public void SetResult(Result resultCode) => ResultCode = resultCode;
 
         public virtual void Finish()
         {
@@ -183,9 +160,6 @@ namespace Android.App
         /// <summary>An options item was picked: the activity first, then (FragmentActivity) its fragments.</summary>
         internal virtual bool PerformOptionsItemSelected(IMenuItem item) => OnOptionsItemSelected(item);
 
-        internal virtual void DeliverResult(int requestCode, Result resultCode, Intent data, Java.Lang.Object fragment) =>
-            OnActivityResult(requestCode, resultCode, data);
-
         internal void PerformCreate()
         {
             OnCreate(null);
@@ -214,19 +188,13 @@ namespace Android.App
             OnPause();
         }
 
-        internal void PerformStop()
-        {
-            Started = false;
-            OnStop();
-        }
+        internal void PerformStop() => Started = false;
 
         internal void PerformDestroy()
         {
             Destroyed = true;
             OnDestroy();
         }
-
-        internal void PerformNewIntent(Intent intent) => OnNewIntent(intent);
     }
 
     /// <summary>The app's activity stack: starts, finishes and hands back results, each step posted
@@ -237,35 +205,41 @@ namespace Android.App
 
         internal static Activity Top => Stack.LastOrDefault();
 
-        internal static void Start(Intent intent, Activity caller, int requestCode, Java.Lang.Object fragment)
+        /// <summary>Starts the intent's activity; a request code asks for its result, which goes back
+        /// to the fragment that asked.</summary>
+        internal static void Start(Intent intent, Activity caller, int requestCode, Support.V4.App.Fragment fragment)
         {
             if (intent.ComponentType == null || !typeof(Activity).IsAssignableFrom(intent.ComponentType))
             {
                 DeviceState.SendOutside(intent);
                 if (requestCode >= 0)
-                    Looper.MainLooper.Post(() => caller.DeliverResult(requestCode, Result.Canceled, null, fragment));
+                    Looper.MainLooper.Post(() => Deliver(caller, requestCode, Result.Canceled, fragment));
                 return;
             }
             if (requestCode >= 0 && intent.Flags.HasFlag(ActivityFlags.NewTask))
             {
                 // A result cannot cross into a new task: Android cancels it at once.
-                Looper.MainLooper.Post(() => caller.DeliverResult(requestCode, Result.Canceled, null, fragment));
+                Looper.MainLooper.Post(() => Deliver(caller, requestCode, Result.Canceled, fragment));
                 requestCode = -1;
             }
             Looper.MainLooper.Post(() => Launch(intent, caller, requestCode, fragment));
         }
 
-        static void Launch(Intent intent, Activity caller, int requestCode, Java.Lang.Object fragment)
+        static void Deliver(Activity caller, int requestCode, Result resultCode, Support.V4.App.Fragment fragment)
+        {
+            if (fragment.Activity == caller)
+                fragment.OnActivityResult(requestCode, (int)resultCode, null);
+        }
+
+        static void Launch(Intent intent, Activity caller, int requestCode, Support.V4.App.Fragment fragment)
         {
             var attribute = intent.ComponentType.GetCustomAttribute<ActivityAttribute>() ?? new ActivityAttribute();
             ResourceTable.Resolve(attribute.Theme);
             ResourceTable.Resolve(attribute.Icon);
             var top = Top;
-            if (top != null && top.GetType() == intent.ComponentType && !top.IsFinishing
-                && (attribute.LaunchMode == LaunchMode.SingleTop || intent.Flags.HasFlag(ActivityFlags.SingleTop)))
+            if (top != null && top.GetType() == intent.ComponentType && !top.IsFinishing && attribute.LaunchMode == LaunchMode.SingleTop)
             {
                 top.PerformPause();
-                top.PerformNewIntent(intent);
                 top.PerformResume();
                 return;
             }
@@ -301,7 +275,7 @@ namespace Android.App
             Stack.Remove(activity);
             var (caller, requestCode, fragment) = activity.ResultTo;
             if (caller != null && requestCode >= 0 && !caller.Destroyed)
-                caller.DeliverResult(requestCode, activity.ResultCode, activity.ResultData, fragment);
+                Deliver(caller, requestCode, activity.ResultCode, fragment);
             var next = Top;
             if (wasTop && next != null)
             {

@@ -15,8 +15,6 @@ namespace Android.Content
 
         public virtual ContentResolver ContentResolver => ContentResolver.Instance;
 
-        public string GetString(int resId) => Resources.GetString(resId);
-
         public virtual Java.Lang.Object GetSystemService(string name) =>
             name == ConnectivityService ? new Net.ConnectivityManager() : null;
 
@@ -24,37 +22,21 @@ namespace Android.Content
         public virtual void StartActivity(Intent intent) => ActivityManager.Start(intent, null, -1, null);
     }
 
-    public class ContextWrapper : Context
-    {
-    }
-
     [Flags]
     public enum ActivityFlags
     {
         None = 0,
-        NewTask = 0x10000000,
-        SingleTop = 0x20000000,
-        NoHistory = 0x40000000
+        NewTask = 0x10000000
     }
 
     public class Intent : Java.Lang.Object
     {
         public const string ActionView = "android.intent.action.VIEW";
-        public const string ActionMain = "android.intent.action.MAIN";
-
-        public Intent()
-        {
-        }
+        readonly Dictionary<string, string> _extras = new Dictionary<string, string>();
 
         public Intent(string action)
         {
             Action = action;
-        }
-
-        public Intent(string action, Android.Net.Uri uri)
-        {
-            Action = action;
-            Data = uri;
         }
 
         public Intent(Context packageContext, Type type)
@@ -65,13 +47,11 @@ namespace Android.Content
         /// <summary>Stand-in only: the activity class the intent names, if any.</summary>
         public Type ComponentType { get; set; }
 
-        public string Action { get; set; }
+        public string Action { get; }
 
         public Android.Net.Uri Data { get; private set; }
 
         public ActivityFlags Flags { get; set; }
-
-        public Android.OS.Bundle Extras { get; private set; }
 
         public Intent SetData(Android.Net.Uri data)
         {
@@ -93,11 +73,11 @@ namespace Android.Content
 
         public Intent PutExtra(string name, string value)
         {
-            (Extras ??= new Android.OS.Bundle()).PutString(name, value);
+            _extras[name] = value;
             return this;
         }
 
-        public string GetStringExtra(string name) => Extras?.GetString(name);
+        public string GetStringExtra(string name) => _extras.TryGetValue(name, out var value) ? value : null;
     }
 
     public class ContentValues : Java.Lang.Object
@@ -109,11 +89,6 @@ namespace Android.Content
         public void Put(string key, int value) => Values[key] = (long)value;
 
         public void Put(string key, long value) => Values[key] = value;
-
-        public void Put(string key, bool value) => Values[key] = value;
-
-        public void Put(string key, double value) => Values[key] = value;
-
     }
 
     /// <summary>Knows the one provider the app writes to: the calendar (events and reminders).</summary>
@@ -132,30 +107,8 @@ namespace Android.Content
         }
     }
 
-    public interface IDialogInterface
-    {
-        void Cancel();
-        void Dismiss();
-    }
-
-    public interface IDialogInterfaceOnDismissListener
-    {
-        void OnDismiss(IDialogInterface dialog);
-    }
-
-    public interface IDialogInterfaceOnCancelListener
-    {
-        void OnCancel(IDialogInterface dialog);
-    }
-
     public class DialogClickEventArgs : EventArgs
     {
-        public DialogClickEventArgs(int which)
-        {
-            Which = which;
-        }
-
-        public int Which { get; }
     }
 }
 

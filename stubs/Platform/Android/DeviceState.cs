@@ -17,7 +17,7 @@ namespace Android.App
     internal sealed class HudEntry
     {
         internal string Kind, Text;
-        internal DateTime? Expires;
+        internal DateTime Expires;
         internal bool Dismissed, Printed;
     }
 
@@ -33,7 +33,7 @@ namespace Android.App
     {
         internal static readonly object Lock = new object();
         internal static Assembly App;
-        internal static string Home, Package, Label;
+        internal static string Home, Label;
         internal static bool NetworkOn = true;
         internal static string Ended;
         internal static readonly List<HudEntry> Hud = new List<HudEntry>();
@@ -57,7 +57,6 @@ namespace Android.App
                 throw new Resources.NotFoundException("missing resource: AndroidManifest.xml");
             var root = XDocument.Load(manifest).Root;
             XNamespace android = ResourceTable.AndroidNs;
-            Package = (string)root.Attribute("package");
             var application = root.Element("application");
             Label = ResourceTable.Resolve((string)application?.Attribute(android + "label"));
             ResourceTable.Resolve((string)application?.Attribute(android + "icon"));
@@ -127,12 +126,12 @@ namespace Android.App
                 Sent.Add((intent.Action + " " + intent.Data).Trim());
         }
 
-        internal static void ShowHud(string kind, string text, TimeSpan? timeout)
+        internal static void ShowHud(string kind, string text, TimeSpan timeout)
         {
             lock (Lock)
             {
                 DismissHud();
-                Hud.Add(new HudEntry { Kind = kind, Text = text, Expires = timeout.HasValue ? DateTime.UtcNow + timeout : null });
+                Hud.Add(new HudEntry { Kind = kind, Text = text, Expires = DateTime.UtcNow + timeout });
             }
         }
 

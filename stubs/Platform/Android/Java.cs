@@ -6,14 +6,7 @@ namespace Java.Lang
     /// <summary>Base of every Java-backed object: listeners, adapters, views.</summary>
     public class Object : IDisposable
     {
-        public IntPtr Handle => IntPtr.Zero;
-
         public void Dispose()
-        {
-            Dispose(true);
-        }
-
-        protected virtual void Dispose(bool disposing)
         {
         }
     }
@@ -53,9 +46,7 @@ namespace Java.Util
         Month = 2,
         DayOfMonth = 5,
         HourOfDay = 11,
-        Minute = 12,
-        Second = 13,
-        Millisecond = 14
+        Minute = 12
     }
 
     public class TimeZone : Java.Lang.Object

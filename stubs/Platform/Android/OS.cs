@@ -9,11 +9,6 @@ namespace Android.OS
 {
     public class Bundle : Java.Lang.Object
     {
-        readonly Dictionary<string, object> _values = new Dictionary<string, object>();
-
-        public void PutString(string key, string value) => _values[key] = value;
-
-        public string GetString(string key) => _values.TryGetValue(key, out var v) ? v as string : null;
     }
 
     /// <summary>The message queue of a thread. The device runs the main one on its UI thread.</summary>
@@ -141,26 +136,11 @@ namespace Android.OS
 
     public class Handler : Java.Lang.Object
     {
-        public Handler() : this(Looper.MyLooper() ?? throw new Java.Lang.RuntimeException("Can't create handler inside thread that has not called Looper.prepare()"))
-        {
-        }
-
-        public Handler(Looper looper)
-        {
-            Looper = looper;
-        }
-
-        public Looper Looper { get; }
-
-        public bool Post(Action action) => PostDelayed(action, 0);
-
-        public bool Post(Java.Lang.IRunnable r) => PostDelayed(r.Run, 0);
-
-        public bool PostDelayed(Java.Lang.IRunnable r, long delayMillis) => PostDelayed(r.Run, delayMillis);
+        readonly Looper _looper = Looper.MyLooper() ?? throw new Java.Lang.RuntimeException("Can't create handler inside thread that has not called Looper.prepare()");
 
         public bool PostDelayed(Action action, long delayMillis)
         {
-            Looper.Post(action, delayMillis);
+            _looper.Post(action, delayMillis);
             return true;
         }
     }
@@ -173,7 +153,7 @@ namespace Android.OS
     }
 
     /// <summary>Stand-in only: work in flight (an HTTP request) that the device waits for.</summary>
-    public static class PendingWork
+    internal static class PendingWork
     {
         public static IDisposable Begin()
         {

@@ -21,13 +21,14 @@ namespace AndroidHUD
     {
         public static AndHUD Shared { get; } = new AndHUD();
 
-        public void Show(Context context, string status = null, int progress = -1, MaskType maskType = MaskType.Black, TimeSpan? timeout = null, Action clickCallback = null, bool centered = true, Action cancelCallback = null) =>
+        public void Show(Context context, string status, int progress, MaskType maskType, TimeSpan timeout) =>
             DeviceState.ShowHud("hud", status, timeout);
 
-        public void ShowToast(Context context, string status, MaskType maskType = MaskType.Black, TimeSpan? timeout = null, bool centered = true, Action clickCallback = null, Action cancelCallback = null) =>
-            DeviceState.ShowHud("toast", status, timeout ?? TimeSpan.FromSeconds(3));
+        public void ShowToast(Context context, string status, MaskType maskType, TimeSpan timeout, bool centered = true) =>
+            DeviceState.ShowHud("toast", status, timeout);
 
-        public void ShowErrorWithStatus(Context context, string status, MaskType maskType = MaskType.Black, TimeSpan? timeout = null, Action clickCallback = null, Action cancelCallback = null) =>
+        /// <summary>The device has no touch on the HUD itself, so neither callback runs.</summary>
+        public void ShowErrorWithStatus(Context context, string status, MaskType maskType, TimeSpan timeout, Action clickCallback, Action cancelCallback = null) =>
             DeviceState.ShowHud("error", status, timeout);
 
         public void Dismiss(Context context = null) => DeviceState.DismissHud();
@@ -56,16 +57,13 @@ namespace Plugin.Permissions.Abstractions
 {
     public enum Permission
     {
-        Unknown,
         Calendar
     }
 
     public enum PermissionStatus
     {
         Denied,
-        Disabled,
         Granted,
-        Restricted,
         Unknown
     }
 
@@ -97,9 +95,8 @@ namespace Plugin.Permissions
 
         public static PermissionsImplementation Current { get; } = new PermissionsImplementation();
 
-        static string[] Names(Permission permission) => permission == Permission.Calendar
-            ? new[] { "android.permission.READ_CALENDAR", "android.permission.WRITE_CALENDAR" }
-            : new string[0];
+        /// <summary>The Android permissions of a group; Calendar is the one group the app asks for.</summary>
+        static string[] Names(Permission permission) => new[] { "android.permission.READ_CALENDAR", "android.permission.WRITE_CALENDAR" };
 
         public Task<PermissionStatus> CheckPermissionStatusAsync(Permission permission)
         {

@@ -48,10 +48,8 @@ namespace Android.Content.Res
             ById[id] = (kind, name);
         }
 
-        internal static Resources.NotFoundException Missing(string kind, string name) =>
+        static Resources.NotFoundException Missing(string kind, string name) =>
             new Resources.NotFoundException("missing resource: " + kind + "/" + name);
-
-        internal static (string Kind, string Name)? Name(int id) => ById.TryGetValue(id, out var n) ? n : null;
 
         static string NameOf(int id, params string[] kinds)
         {
@@ -61,8 +59,9 @@ namespace Android.Content.Res
         }
 
         /// <summary>The id of @+id/name; aapt gives every new name an id, and so does this.</summary>
-        internal static int Id(string name)
+        internal static int Id(string reference)
         {
+            var name = reference.Substring(reference.IndexOf('/') + 1);
             if (ByKind.TryGetValue("id", out var ids) && ids.TryGetValue(name, out var id))
                 return id;
             Add("id", name, ++_nextId);
@@ -75,7 +74,7 @@ namespace Android.Content.Res
 
         static string String(string name) => Strings.TryGetValue(name, out var s) ? s : throw Missing("string", name);
 
-        internal static string File(string kind, string name)
+        static string File(string kind, string name)
         {
             var dirs = Directory.Exists(_folder) ? Directory.GetDirectories(_folder).Where(d => Path.GetFileName(d).Split('-')[0] == kind) : Enumerable.Empty<string>();
             return dirs.SelectMany(Directory.GetFiles)
@@ -95,24 +94,22 @@ namespace Android.Content.Res
             return name;
         }
 
-        /// <summary>Resolves an attribute value: @string/x to its text; @drawable, @mipmap, @layout
-        /// and @style references are checked to exist and returned as they are.</summary>
+        /// <summary>Resolves an attribute value: @string/x to its text; @drawable, @mipmap and @style
+        /// references are checked to exist and returned as they are.</summary>
         internal static string Resolve(string value)
         {
-            if (value == null || !value.StartsWith("@") || value.StartsWith("@android:") || !value.Contains('/'))
+            if (value == null || !value.StartsWith("@"))
                 return value;
             var kind = value.Substring(1, value.IndexOf('/') - 1);
             var name = value.Substring(value.IndexOf('/') + 1);
             if (kind == "string")
                 return String(name);
-            if (kind == "id" || kind == "+id")
-                return value;
             if (kind == "style")
             {
                 if (!Styles.Contains(name))
                     throw Missing(kind, name);
             }
-            else if (kind == "drawable" || kind == "mipmap" || kind == "layout" || kind == "menu")
+            else if (kind == "drawable" || kind == "mipmap")
                 File(kind, name);
             return value;
         }

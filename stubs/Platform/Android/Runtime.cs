@@ -36,13 +36,11 @@ namespace Android.Content.PM
 
     public enum ScreenOrientation
     {
-        Unspecified = -1,
         Portrait = 1
     }
 
     public enum LaunchMode
     {
-        Multiple = 0,
         SingleTop = 1
     }
 }

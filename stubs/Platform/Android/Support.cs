@@ -16,20 +16,13 @@ namespace Android.Support.V4.App
     public class Fragment : Java.Lang.Object
     {
         internal int State, ContainerId;
+        internal View View;
 
         public FragmentActivity Activity { get; internal set; }
 
         public Context Context => Activity;
 
         public Resources Resources => Activity?.Resources ?? throw NotAttached();
-
-        public FragmentManager FragmentManager { get; internal set; }
-
-        public View View { get; internal set; }
-
-        public string Tag { get; internal set; }
-
-        public int Id => ContainerId;
 
         public bool HasOptionsMenu { get; set; }
 
@@ -43,27 +36,11 @@ namespace Android.Support.V4.App
 
         public virtual View OnCreateView(LayoutInflater inflater, ViewGroup container, Bundle savedInstanceState) => null;
 
-        public virtual void OnViewCreated(View view, Bundle savedInstanceState)
-        {
-        }
-
-        public virtual void OnActivityCreated(Bundle savedInstanceState)
-        {
-        }
-
-        public virtual void OnStart()
-        {
-        }
-
         public virtual void OnResume()
         {
         }
 
         public virtual void OnPause()
-        {
-        }
-
-        public virtual void OnStop()
         {
         }
 
@@ -81,8 +58,6 @@ namespace Android.Support.V4.App
 
         public virtual bool OnOptionsItemSelected(IMenuItem item) => false;
 
-        public string GetString(int resId) => Resources.GetString(resId);
-
         public void StartActivity(Intent intent) => (Activity ?? throw NotAttached()).StartActivity(intent);
 
         /// <summary>The result comes back to this fragment's OnActivityResult.</summary>
@@ -90,68 +65,30 @@ namespace Android.Support.V4.App
             ActivityManager.Start(intent, Activity ?? throw NotAttached(), requestCode, this);
     }
 
-    public class DialogFragment : Fragment, IDialogInterfaceOnDismissListener, IDialogInterfaceOnCancelListener
+    public class DialogFragment : Fragment
     {
-        internal bool Dismissed;
-
-        public Dialog Dialog { get; internal set; }
-
-        public bool Cancelable { get; set; } = true;
-
-        public virtual Dialog OnCreateDialog(Bundle savedInstanceState) => new Dialog(Activity);
-
-        public virtual void Show(FragmentManager manager, string tag) => manager.BeginTransaction().Add(this, tag).Commit();
-
-        public virtual void Dismiss()
-        {
-            if (Dismissed)
-                return;
-            Dismissed = true;
-            Dialog?.Dismiss();
-            FragmentManager?.BeginTransaction().Remove(this).Commit();
-        }
-
-        public virtual void OnDismiss(IDialogInterface dialog) => Dismiss();
-
-        public virtual void OnCancel(IDialogInterface dialog)
-        {
-        }
     }
 
     public class FragmentTransaction : Java.Lang.Object
     {
         readonly FragmentManager _manager;
-        internal readonly List<(bool Add, int ContainerId, Fragment Fragment, string Tag, bool Replace)> Ops = new List<(bool, int, Fragment, string, bool)>();
+        internal readonly List<(int ContainerId, Fragment Fragment)> Replacements = new List<(int, Fragment)>();
         internal bool ToBackStack;
-        internal string Name;
 
         internal FragmentTransaction(FragmentManager manager)
         {
             _manager = manager;
         }
 
-        public FragmentTransaction Add(int containerViewId, Fragment fragment, string tag) => Op(true, containerViewId, fragment, tag, false);
-
-        public FragmentTransaction Add(int containerViewId, Fragment fragment) => Op(true, containerViewId, fragment, null, false);
-
-        public FragmentTransaction Add(Fragment fragment, string tag) => Op(true, 0, fragment, tag, false);
-
-        public FragmentTransaction Replace(int containerViewId, Fragment fragment, string tag) => Op(true, containerViewId, fragment, tag, true);
-
-        public FragmentTransaction Replace(int containerViewId, Fragment fragment) => Op(true, containerViewId, fragment, null, true);
-
-        public FragmentTransaction Remove(Fragment fragment) => Op(false, 0, fragment, null, false);
-
-        FragmentTransaction Op(bool add, int containerId, Fragment fragment, string tag, bool replace)
+        public FragmentTransaction Replace(int containerViewId, Fragment fragment, string tag)
         {
-            Ops.Add((add, containerId, fragment, tag, replace));
+            Replacements.Add((containerViewId, fragment));
             return this;
         }
 
         public FragmentTransaction AddToBackStack(string name)
         {
             ToBackStack = true;
-            Name = name;
             return this;
         }
 
@@ -162,15 +99,14 @@ namespace Android.Support.V4.App
             Looper.MainLooper.Post(() => _manager.Execute(this));
             return -1;
         }
-
-        public int CommitAllowingStateLoss() => Commit();
     }
 
     /// <summary>Moves fragments through their lifecycle with the activity, puts their views into
     /// their containers and keeps the back stack.</summary>
     public class FragmentManager : Java.Lang.Object
     {
-        internal const int Initializing = 0, Created = 1, ActivityCreated = 2, Started = 3, Resumed = 4;
+        /// <summary>A fragment is made (Created), then has its view (Started), then runs (Resumed).</summary>
+        internal const int Initializing = 0, Created = 1, Started = 2, Resumed = 3;
 
         readonly FragmentActivity _activity;
         internal readonly List<Fragment> Added = new List<Fragment>();
@@ -184,37 +120,26 @@ namespace Android.Support.V4.App
 
         public FragmentTransaction BeginTransaction() => new FragmentTransaction(this);
 
-        public IList<Fragment> Fragments => Added.ToList();
-
         public Fragment FindFragmentById(int id) => Added.LastOrDefault(f => f.ContainerId == id);
 
-        internal int Execute(FragmentTransaction transaction)
+        internal void Execute(FragmentTransaction transaction)
         {
             var record = new List<(Fragment, List<Fragment>)>();
-            foreach (var op in transaction.Ops)
+            foreach (var (containerId, fragment) in transaction.Replacements)
             {
-                if (!op.Add)
-                {
-                    Added.Remove(op.Fragment);
-                    MoveTo(op.Fragment, transaction.ToBackStack ? Created : Initializing);
-                    record.Add((null, new List<Fragment> { op.Fragment }));
-                    continue;
-                }
-                var removed = op.Replace ? Added.Where(f => f.ContainerId == op.ContainerId).ToList() : new List<Fragment>();
-                op.Fragment.ContainerId = op.ContainerId;
-                op.Fragment.Tag = op.Tag;
-                Added.Add(op.Fragment);
+                var removed = Added.Where(f => f.ContainerId == containerId).ToList();
+                fragment.ContainerId = containerId;
+                Added.Add(fragment);
                 foreach (var f in removed)
                 {
                     Added.Remove(f);
                     MoveTo(f, transaction.ToBackStack ? Created : Initializing);
                 }
-                MoveTo(op.Fragment, _state);
-                record.Add((op.Fragment, removed));
+                MoveTo(fragment, _state);
+                record.Add((fragment, removed));
             }
             if (transaction.ToBackStack)
                 _backStack.Add(record);
-            return transaction.ToBackStack ? _backStack.Count - 1 : -1;
         }
 
         /// <summary>Undoes the newest back-stack transaction: its fragments go, the ones it replaced come back.</summary>
@@ -226,11 +151,8 @@ namespace Android.Support.V4.App
             _backStack.RemoveAt(_backStack.Count - 1);
             foreach (var (added, removed) in Enumerable.Reverse(record))
             {
-                if (added != null)
-                {
-                    Added.Remove(added);
-                    MoveTo(added, Initializing);
-                }
+                Added.Remove(added);
+                MoveTo(added, Initializing);
                 foreach (var f in removed)
                 {
                     Added.Add(f);
@@ -258,16 +180,14 @@ namespace Android.Support.V4.App
                 {
                     case Initializing:
                         f.Activity = _activity;
-                        f.FragmentManager = this;
                         f.OnCreate(null);
                         break;
                     case Created:
-                        CreateView(f);
-                        f.OnActivityCreated(null);
-                        break;
-                    case ActivityCreated:
-                        f.OnStart();
-                        (f as DialogFragment)?.Dialog?.Show();
+                        var container = _activity.FindViewById(f.ContainerId) as ViewGroup
+                            ?? throw new Java.Lang.RuntimeException("No view found for id 0x" + f.ContainerId.ToString("x") + " for fragment " + f.GetType().Name);
+                        f.View = f.OnCreateView(_activity.LayoutInflater, container, null);
+                        if (f.View != null)
+                            container.AddView(f.View);
                         break;
                     case Started:
                         f.OnResume();
@@ -283,50 +203,16 @@ namespace Android.Support.V4.App
                     case Started:
                         f.OnPause();
                         break;
-                    case ActivityCreated:
-                        f.OnStop();
-                        break;
                     case Created:
                         f.OnDestroyView();
                         (f.View?.Parent as ViewGroup)?.RemoveView(f.View);
                         f.View = null;
-                        if (f is DialogFragment d && d.Dialog != null)
-                        {
-                            d.Dismissed = true;
-                            d.Dialog.Dismiss();
-                        }
                         break;
                     case Initializing:
                         f.OnDestroy();
                         f.Activity = null;
                         break;
                 }
-            }
-        }
-
-        void CreateView(Fragment f)
-        {
-            var dialogFragment = f as DialogFragment;
-            if (dialogFragment != null)
-                dialogFragment.Dialog = dialogFragment.OnCreateDialog(null);
-            ViewGroup container = null;
-            if (f.ContainerId != 0)
-                container = _activity.FindViewById(f.ContainerId) as ViewGroup
-                    ?? throw new Java.Lang.RuntimeException("No view found for id 0x" + f.ContainerId.ToString("x") + " for fragment " + f.GetType().Name);
-            f.View = f.OnCreateView(_activity.LayoutInflater, container, null);
-            if (f.View != null)
-            {
-                if (dialogFragment != null)
-                    dialogFragment.Dialog.SetContentView(f.View);
-                else
-                    container?.AddView(f.View);
-                f.OnViewCreated(f.View, null);
-            }
-            if (dialogFragment != null)
-            {
-                dialogFragment.Dialog.SetCancelable(dialogFragment.Cancelable);
-                dialogFragment.Dialog.SetOnDismissListener(dialogFragment);
-                dialogFragment.Dialog.SetOnCancelListener(dialogFragment);
             }
         }
     }
@@ -346,7 +232,6 @@ namespace Android.Support.V4.App
         protected override void OnStart()
         {
             base.OnStart();
-            SupportFragmentManager.Dispatch(V4.App.FragmentManager.ActivityCreated);
             SupportFragmentManager.Dispatch(V4.App.FragmentManager.Started);
         }
 
@@ -362,12 +247,6 @@ namespace Android.Support.V4.App
             SupportFragmentManager.Dispatch(V4.App.FragmentManager.Started);
         }
 
-        protected override void OnStop()
-        {
-            base.OnStop();
-            SupportFragmentManager.Dispatch(V4.App.FragmentManager.ActivityCreated);
-        }
-
         protected override void OnDestroy()
         {
             base.OnDestroy();
@@ -381,18 +260,7 @@ namespace Android.Support.V4.App
         }
 
         internal override bool PerformOptionsItemSelected(IMenuItem item) =>
-            OnOptionsItemSelected(item) || SupportFragmentManager.Fragments.Any(f => f.HasOptionsMenu && f.OnOptionsItemSelected(item));
-
-        internal override void DeliverResult(int requestCode, Result resultCode, Intent data, Java.Lang.Object fragment)
-        {
-            if (fragment is Fragment f)
-            {
-                if (f.Activity == this)
-                    f.OnActivityResult(requestCode, (int)resultCode, data);
-                return;
-            }
-            base.DeliverResult(requestCode, resultCode, data, fragment);
-        }
+            OnOptionsItemSelected(item) || SupportFragmentManager.Added.ToList().Any(f => f.HasOptionsMenu && f.OnOptionsItemSelected(item));
     }
 
     public class ActionBarDrawerToggle : Java.Lang.Object, Widget.DrawerLayout.IDrawerListener
@@ -405,25 +273,15 @@ namespace Android.Support.V4.App
         {
             _drawer = drawerLayout;
             activity.Resources.GetDrawable(drawerImageRes);
-            activity.GetString(openDrawerContentDescRes);
-            activity.GetString(closeDrawerContentDescRes);
+            activity.Resources.GetString(openDrawerContentDescRes);
+            activity.Resources.GetString(closeDrawerContentDescRes);
         }
-
-        public bool DrawerIndicatorEnabled { get; set; } = true;
 
         public virtual void OnDrawerOpened(View drawerView)
         {
         }
 
         public virtual void OnDrawerClosed(View drawerView)
-        {
-        }
-
-        public virtual void OnDrawerSlide(View drawerView, float slideOffset)
-        {
-        }
-
-        public virtual void OnDrawerStateChanged(int newState)
         {
         }
 
@@ -437,7 +295,7 @@ namespace Android.Support.V4.App
 
         public bool OnOptionsItemSelected(IMenuItem item)
         {
-            if (item == null || item.ItemId != HomeId || !DrawerIndicatorEnabled)
+            if (item == null || item.ItemId != HomeId)
                 return false;
             var drawer = _drawer.Drawers.First();
             if (_drawer.IsDrawerOpen(drawer))
@@ -454,7 +312,7 @@ namespace Android.Support.V4.Widget
     public class DrawerLayout : ViewGroup
     {
         readonly HashSet<View> _open = new HashSet<View>();
-        readonly List<IDrawerListener> _listeners = new List<IDrawerListener>();
+        IDrawerListener _listener;
 
         public DrawerLayout(Context context, IAttributeSet attrs) : base(context, attrs)
         {
@@ -464,24 +322,13 @@ namespace Android.Support.V4.Widget
         {
             void OnDrawerClosed(View drawerView);
             void OnDrawerOpened(View drawerView);
-            void OnDrawerSlide(View drawerView, float slideOffset);
-            void OnDrawerStateChanged(int newState);
         }
 
         /// <summary>The children laid out as drawers (those with a layout_gravity).</summary>
         internal IEnumerable<View> Drawers =>
             Enumerable.Range(0, ChildCount).Select(GetChildAt).Where(c => c.Attributes?.GetAttributeValue(Android.Content.Res.ResourceTable.AndroidNs, "layout_gravity") != null);
 
-        public void SetDrawerListener(IDrawerListener listener)
-        {
-            _listeners.Clear();
-            if (listener != null)
-                _listeners.Add(listener);
-        }
-
-        public void AddDrawerListener(IDrawerListener listener) => _listeners.Add(listener);
-
-        public void RemoveDrawerListener(IDrawerListener listener) => _listeners.Remove(listener);
+        public void SetDrawerListener(IDrawerListener listener) => _listener = listener;
 
         public bool IsDrawerOpen(View drawer) => _open.Contains(drawer);
 
@@ -489,28 +336,16 @@ namespace Android.Support.V4.Widget
         {
             if (!Drawers.Contains(drawerView))
                 throw new Java.Lang.RuntimeException("View " + drawerView + " is not a sliding drawer");
-            if (!_open.Add(drawerView))
-                return;
-            foreach (var l in _listeners.ToList())
-            {
-                l.OnDrawerSlide(drawerView, 1);
-                l.OnDrawerOpened(drawerView);
-                l.OnDrawerStateChanged(0);
-            }
+            if (_open.Add(drawerView))
+                _listener?.OnDrawerOpened(drawerView);
         }
 
         public void CloseDrawer(View drawerView)
         {
             if (!Drawers.Contains(drawerView))
                 throw new Java.Lang.RuntimeException("View " + drawerView + " is not a sliding drawer");
-            if (!_open.Remove(drawerView))
-                return;
-            foreach (var l in _listeners.ToList())
-            {
-                l.OnDrawerSlide(drawerView, 0);
-                l.OnDrawerClosed(drawerView);
-                l.OnDrawerStateChanged(0);
-            }
+            if (_open.Remove(drawerView))
+                _listener?.OnDrawerClosed(drawerView);
         }
 
         public void CloseDrawers()
@@ -519,7 +354,6 @@ namespace Android.Support.V4.Widget
                 CloseDrawer(d);
         }
     }
-
 }
 
 namespace Android.Support.V7.App
@@ -547,11 +381,8 @@ namespace Android.Support.V7.Widget
 
     public class Toolbar : ViewGroup
     {
-        IOnMenuItemClickListener _menuListener;
-
         public Toolbar(Context context, IAttributeSet attrs) : base(context, attrs)
         {
-            Title = ResourceTable.Resolve(attrs?.GetAttributeValue("http://schemas.android.com/apk/res-auto", "title")) ?? Attr(attrs, "title");
         }
 
         public string Title { get; set; }
@@ -561,13 +392,13 @@ namespace Android.Support.V7.Widget
         /// <summary>The navigation icon's drawable name, if one is set.</summary>
         internal string NavigationIcon { get; private set; }
 
-        internal IOnMenuItemClickListener MenuItemClickListener => _menuListener;
+        internal IOnMenuItemClickListener MenuItemClickListener { get; private set; }
 
         public event EventHandler<NavigationClickEventArgs> NavigationClick;
 
-        public void InflateMenu(int resId) => new MenuInflater(Context).Inflate(resId, Menu);
+        public void InflateMenu(int resId) => ((Android.Views.Menu)Menu).Inflate(resId);
 
-        public void SetOnMenuItemClickListener(IOnMenuItemClickListener listener) => _menuListener = listener;
+        public void SetOnMenuItemClickListener(IOnMenuItemClickListener listener) => MenuItemClickListener = listener;
 
         public void SetNavigationIcon(int resId) => NavigationIcon = ResourceTable.DrawableName(resId);
 
@@ -593,26 +424,18 @@ namespace Android.Support.V7.Widget
         {
         }
 
-        public virtual void SetAdapter(Adapter adapter)
+        public void SetAdapter(Adapter adapter)
         {
-            if (_adapter != null)
-                _adapter.DataSetChanged -= Changed;
             _adapter = adapter;
-            if (adapter != null)
-                adapter.DataSetChanged += Changed;
-            _dirty = true;
+            adapter.DataSetChanged += () => _dirty = true;
         }
-
-        public Adapter GetAdapter() => _adapter;
-
-        void Changed() => _dirty = true;
 
         /// <summary>Row holders, one per position, kept until the data changes, then bound again.</summary>
         internal IReadOnlyList<ViewHolder> Holders => _holders;
 
         internal override void Layout()
         {
-            var count = _adapter?.ItemCount ?? 0;
+            var count = _adapter.ItemCount;
             if (_dirty || count != _holders.Count)
             {
                 _dirty = false;
@@ -621,9 +444,7 @@ namespace Android.Support.V7.Widget
                 RemoveAllViews();
                 for (var i = 0; i < count; i++)
                 {
-                    var type = _adapter.GetItemViewType(i);
-                    var holder = i < old.Count && old[i].ItemViewType == type ? old[i] : _adapter.OnCreateViewHolder(this, type);
-                    holder.ItemViewType = type;
+                    var holder = i < old.Count ? old[i] : _adapter.OnCreateViewHolder(this, 0);
                     _adapter.OnBindViewHolder(holder, i);
                     _holders.Add(holder);
                     AddView(holder.ItemView);
@@ -637,10 +458,6 @@ namespace Android.Support.V7.Widget
             internal event Action DataSetChanged;
 
             public abstract int ItemCount { get; }
-
-            public virtual int GetItemViewType(int position) => 0;
-
-            public virtual long GetItemId(int position) => -1;
 
             public abstract ViewHolder OnCreateViewHolder(ViewGroup parent, int viewType);
 
@@ -657,8 +474,6 @@ namespace Android.Support.V7.Widget
             }
 
             public View ItemView { get; }
-
-            internal int ItemViewType;
         }
     }
 }
@@ -670,23 +485,6 @@ namespace Android.Support.Design.Widget
         public CoordinatorLayout(Context context, IAttributeSet attrs) : base(context, attrs)
         {
         }
-    }
-
-    public class AppBarLayout : LinearLayout
-    {
-        public AppBarLayout(Context context, IAttributeSet attrs) : base(context, attrs)
-        {
-        }
-    }
-
-    public class TextInputLayout : LinearLayout
-    {
-        public TextInputLayout(Context context, IAttributeSet attrs) : base(context, attrs)
-        {
-            Hint = Attr(attrs, "hint");
-        }
-
-        public string Hint { get; set; }
     }
 
     public class TextInputEditText : EditText

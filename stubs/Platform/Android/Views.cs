@@ -9,7 +9,6 @@ using System.Xml.Linq;
 using Android.App;
 using Android.Content;
 using Android.Content.Res;
-using Android.OS;
 using Android.Util;
 
 namespace Android.Util
@@ -39,18 +38,14 @@ namespace Android.Graphics
     [Flags]
     public enum PaintFlags
     {
-        AntiAlias = 1,
-        UnderlineText = 8,
-        StrikeThruText = 16
+        UnderlineText = 8
     }
 
     public class Rect : Java.Lang.Object
     {
-        public int Left, Top, Right, Bottom;
+        public int Left, Right;
 
         public int Width() => Right - Left;
-
-        public int Height() => Bottom - Top;
     }
 }
 
@@ -68,16 +63,14 @@ namespace Android.Graphics.Drawables
 
         public Rect Bounds { get; } = new Rect();
 
-        public virtual int IntrinsicWidth => 48;
+        public int IntrinsicWidth => 48;
 
-        public virtual int IntrinsicHeight => 48;
+        public int IntrinsicHeight => 48;
 
         public void SetBounds(int left, int top, int right, int bottom)
         {
             Bounds.Left = left;
-            Bounds.Top = top;
             Bounds.Right = right;
-            Bounds.Bottom = bottom;
         }
     }
 }
@@ -87,29 +80,13 @@ namespace Android.Text
     [Flags]
     public enum InputTypes
     {
-        Null = 0,
         ClassText = 1,
-        ClassNumber = 2,
-        TextVariationPassword = 128,
         TextVariationVisiblePassword = 144,
-        TextFlagCapCharacters = 4096,
-        TextFlagCapWords = 8192
+        TextFlagCapCharacters = 4096
     }
 
     public class TextChangedEventArgs : EventArgs
     {
-        public TextChangedEventArgs(IEnumerable<char> text, int start, int before, int after)
-        {
-            Text = text;
-            Start = start;
-            BeforeCount = before;
-            AfterCount = after;
-        }
-
-        public IEnumerable<char> Text { get; }
-        public int Start { get; }
-        public int BeforeCount { get; }
-        public int AfterCount { get; }
     }
 
     public class AfterTextChangedEventArgs : EventArgs
@@ -121,13 +98,7 @@ namespace Android.Views.InputMethods
 {
     public enum ImeAction
     {
-        Unspecified = 0,
-        None = 1,
-        Go = 2,
-        Search = 3,
-        Send = 4,
-        Next = 5,
-        Done = 6
+        Search = 3
     }
 }
 
@@ -136,16 +107,13 @@ namespace Android.Views
     public enum ViewStates
     {
         Visible = 0,
-        Invisible = 4,
         Gone = 8
     }
 
     public enum MotionEventActions
     {
         Down = 0,
-        Up = 1,
-        Move = 2,
-        Cancel = 3
+        Up = 1
     }
 
     public sealed class MotionEvent : Java.Lang.Object
@@ -160,22 +128,12 @@ namespace Android.Views
         public float RawX { get; }
     }
 
-    public class KeyEvent : Java.Lang.Object
-    {
-    }
-
-    public interface IViewParent
-    {
-    }
-
     public class View : Java.Lang.Object
     {
         public const int NoId = -1;
         /// <summary>The device's screen width in pixels; views fill it.</summary>
         internal const int ScreenWidth = 1080;
 
-        ViewStates _visibility;
-        bool _enabled = true;
         EventHandler _click;
         IOnClickListener _clickListener;
         IOnTouchListener _touchListener;
@@ -188,49 +146,27 @@ namespace Android.Views
         public View(Context context, IAttributeSet attrs) : this(context)
         {
             Attributes = attrs;
-            if (attrs == null)
-                return;
             var id = attrs.GetAttributeValue(ResourceTable.AndroidNs, "id");
             if (id != null)
-                Id = ResourceTable.Id(id.Substring(id.IndexOf('/') + 1));
-            var visibility = Attr(attrs, "visibility");
-            _visibility = visibility == "gone" ? ViewStates.Gone : visibility == "invisible" ? ViewStates.Invisible : ViewStates.Visible;
-            _enabled = Attr(attrs, "enabled") != "false";
-            Clickable = Attr(attrs, "clickable") == "true";
+                Id = ResourceTable.Id(id);
         }
 
         /// <summary>An android: attribute of the element, with @string references resolved.</summary>
         internal static string Attr(IAttributeSet attrs, string name) =>
-            ResourceTable.Resolve(attrs?.GetAttributeValue(ResourceTable.AndroidNs, name));
+            ResourceTable.Resolve(attrs.GetAttributeValue(ResourceTable.AndroidNs, name));
 
         /// <summary>Stand-in only: the attributes the view was inflated with (null when built in code).</summary>
         public IAttributeSet Attributes { get; }
 
         public Context Context { get; }
 
-        public int Id { get; set; } = NoId;
+        public int Id { get; } = NoId;
 
-        public IViewParent Parent { get; internal set; }
+        internal ViewGroup Parent { get; set; }
 
-        public virtual ViewStates Visibility
-        {
-            get => _visibility;
-            set
-            {
-                CheckThread();
-                _visibility = value;
-            }
-        }
+        public ViewStates Visibility { get; set; }
 
-        public virtual bool Enabled
-        {
-            get => _enabled;
-            set
-            {
-                CheckThread();
-                _enabled = value;
-            }
-        }
+        public bool Enabled { get; set; } = true;
 
         public bool Clickable { get; set; }
 
@@ -238,13 +174,7 @@ namespace Android.Views
 
         public string ContentDescription { get; set; }
 
-        public Java.Lang.Object Tag { get; set; }
-
-        public int Left => 0;
-
-        public int Width => ScreenWidth;
-
-        public int Right => Left + Width;
+        public int Right => ScreenWidth;
 
         public bool RequestFocus()
         {
@@ -280,11 +210,9 @@ namespace Android.Views
 
         public void SetOnTouchListener(IOnTouchListener l) => _touchListener = l;
 
-        internal bool HandlesClick => _click != null || _clickListener != null;
-
         public bool PerformClick()
         {
-            if (!HandlesClick)
+            if (_click == null && _clickListener == null)
                 return false;
             _clickListener?.OnClick(this);
             _click?.Invoke(this, EventArgs.Empty);
@@ -305,25 +233,6 @@ namespace Android.Views
         {
         }
 
-        /// <summary>Views on screen belong to the UI thread; touching them from another thread throws.</summary>
-        internal void CheckThread()
-        {
-            var looper = Looper.MainLooper;
-            if (looper?.Thread != null && !looper.IsCurrentThread && IsAttached)
-                throw new Java.Lang.RuntimeException("Only the original thread that created a view hierarchy can touch its views.");
-        }
-
-        internal bool IsAttached
-        {
-            get
-            {
-                View v = this;
-                while (v.Parent is View p)
-                    v = p;
-                return v is ViewGroup g && g.IsWindowRoot;
-            }
-        }
-
         public interface IOnClickListener
         {
             void OnClick(View v);
@@ -335,7 +244,7 @@ namespace Android.Views
         }
     }
 
-    public class ViewGroup : View, IViewParent
+    public class ViewGroup : View
     {
         readonly List<View> _children = new List<View>();
 
@@ -347,30 +256,25 @@ namespace Android.Views
         {
         }
 
-        /// <summary>The root of a window (an activity's content frame or a dialog's).</summary>
-        internal bool IsWindowRoot;
-
         public int ChildCount => _children.Count;
 
         public View GetChildAt(int index) => index >= 0 && index < _children.Count ? _children[index] : null;
 
-        public virtual void AddView(View child) => AddView(child, -1);
-
-        public virtual void AddView(View child, int index)
+        public void AddView(View child)
         {
             if (child.Parent != null)
                 throw new Java.Lang.IllegalStateException("The specified child already has a parent. You must call removeView() on the child's parent first.");
-            _children.Insert(index < 0 ? _children.Count : index, child);
+            _children.Add(child);
             child.Parent = this;
         }
 
-        public virtual void RemoveView(View view)
+        public void RemoveView(View view)
         {
             if (_children.Remove(view))
                 view.Parent = null;
         }
 
-        public virtual void RemoveAllViews()
+        public void RemoveAllViews()
         {
             foreach (var c in _children)
                 c.Parent = null;
@@ -389,67 +293,26 @@ namespace Android.Views
 
     public class LayoutInflater : Java.Lang.Object
     {
-        static Dictionary<string, List<Type>> _types;
+        static Dictionary<string, Type> _types;
+        readonly Context _context;
 
         LayoutInflater(Context context)
         {
-            Context = context;
+            _context = context;
         }
-
-        public Context Context { get; }
 
         public static LayoutInflater From(Context context) => new LayoutInflater(context);
 
-        public View Inflate(int resource, ViewGroup root) => Inflate(resource, root, root != null);
+        /// <summary>The layout's view tree, each element made by its view type's (Context, IAttributeSet)
+        /// constructor; the app's layouts are inflated unattached.</summary>
+        public View Inflate(int resource, ViewGroup root) => Inflate(XDocument.Load(ResourceTable.LayoutFile(resource)).Root);
 
-        public View Inflate(int resource, ViewGroup root, bool attachToRoot) =>
-            Inflate(XDocument.Load(ResourceTable.LayoutFile(resource)).Root, root, attachToRoot);
-
-        View Inflate(XElement element, ViewGroup root, bool attachToRoot)
+        View Inflate(XElement element)
         {
-            if (element.Name.LocalName == "merge")
-            {
-                if (root == null || !attachToRoot)
-                    throw new Java.Lang.RuntimeException("<merge /> can be used only with a valid ViewGroup root and attachToRoot=true");
-                InflateChildren(element, root);
-                return root;
-            }
             var view = Create(element);
-            InflateChildren(element, view as ViewGroup);
-            if (root == null || !attachToRoot)
-                return view;
-            root.AddView(view);
-            return root;
-        }
-
-        void InflateChildren(XElement element, ViewGroup parent)
-        {
             foreach (var child in element.Elements())
-            {
-                if (child.Name.LocalName == "requestFocus")
-                    continue;
-                if (child.Name.LocalName != "include")
-                {
-                    parent.AddView(Inflate(child, parent, false));
-                    continue;
-                }
-                var layout = ResourceTable.Resolve((string)child.Attribute("layout"));
-                var included = XDocument.Load(ResourceTable.File("layout", layout.Substring(layout.IndexOf('/') + 1))).Root;
-                if (included.Name.LocalName == "merge")
-                {
-                    InflateChildren(included, parent);
-                    continue;
-                }
-                var view = Inflate(included, parent, false);
-                var attrs = new AttributeSet(child);
-                var id = attrs.GetAttributeValue(ResourceTable.AndroidNs, "id");
-                if (id != null)
-                    view.Id = ResourceTable.Id(id.Substring(id.IndexOf('/') + 1));
-                var visibility = View.Attr(attrs, "visibility");
-                if (visibility != null)
-                    view.Visibility = visibility == "gone" ? ViewStates.Gone : visibility == "invisible" ? ViewStates.Invisible : ViewStates.Visible;
-                parent.AddView(view);
-            }
+                ((ViewGroup)view).AddView(Inflate(child));
+            return view;
         }
 
         View Create(XElement element)
@@ -460,7 +323,7 @@ namespace Android.Views
                 ?? throw new Java.Lang.RuntimeException("Binary XML file: Error inflating class " + name + ": no (Context, IAttributeSet) constructor");
             try
             {
-                return (View)constructor.Invoke(new object[] { Context, new AttributeSet(element) });
+                return (View)constructor.Invoke(new object[] { _context, new AttributeSet(element) });
             }
             catch (TargetInvocationException e)
             {
@@ -469,20 +332,15 @@ namespace Android.Views
             }
         }
 
-        /// <summary>The view type an element names: by its last dotted segment among the views of the
-        /// platform and the app, the dotted name choosing between equals; a bare name prefers android.widget.</summary>
+        /// <summary>The view type an element names, by its last dotted segment among the views of the
+        /// platform and the app.</summary>
         static Type FindType(string name)
         {
-            if (_types == null)
-                _types = new[] { typeof(View).Assembly, DeviceState.App }.Where(a => a != null).Distinct()
-                    .SelectMany(a => a.GetTypes())
-                    .Where(t => typeof(View).IsAssignableFrom(t) && !t.IsAbstract && !t.IsGenericTypeDefinition)
-                    .GroupBy(t => t.Name).ToDictionary(g => g.Key, g => g.ToList());
-            if (!_types.TryGetValue(name.Substring(name.LastIndexOf('.') + 1), out var candidates))
-                return null;
-            return candidates.FirstOrDefault(t => string.Equals(t.FullName, name, StringComparison.OrdinalIgnoreCase))
-                ?? candidates.FirstOrDefault(t => t.Namespace == "Android.Widget" || t.Namespace == "Android.Views")
-                ?? candidates[0];
+            _types ??= new[] { typeof(View).Assembly, DeviceState.App }.Distinct()
+                .SelectMany(a => a.GetTypes())
+                .Where(t => typeof(View).IsAssignableFrom(t) && !t.IsAbstract)
+                .ToDictionary(t => t.Name);
+            return _types.TryGetValue(name.Substring(name.LastIndexOf('.') + 1), out var type) ? type : null;
         }
     }
 
@@ -490,45 +348,24 @@ namespace Android.Views
     {
         int Size();
         IMenuItem GetItem(int index);
-        IMenuItem FindItem(int id);
         void Clear();
     }
 
     public interface IMenuItem
     {
         int ItemId { get; }
-        string Title { get; }
-        bool IsVisible { get; }
-        bool IsEnabled { get; }
         IMenuItem SetVisible(bool visible);
-        IMenuItem SetEnabled(bool enabled);
-        IMenuItem SetTitle(string title);
     }
 
     internal sealed class MenuItem : Java.Lang.Object, IMenuItem
     {
-        internal string Icon, ShowAsAction;
-
         public int ItemId { get; internal set; }
-        public string Title { get; private set; }
-        public bool IsVisible { get; private set; } = true;
-        public bool IsEnabled { get; private set; } = true;
+        internal string Title;
+        internal bool IsVisible = true;
 
         public IMenuItem SetVisible(bool visible)
         {
             IsVisible = visible;
-            return this;
-        }
-
-        public IMenuItem SetEnabled(bool enabled)
-        {
-            IsEnabled = enabled;
-            return this;
-        }
-
-        public IMenuItem SetTitle(string title)
-        {
-            Title = title;
             return this;
         }
     }
@@ -541,33 +378,20 @@ namespace Android.Views
 
         public IMenuItem GetItem(int index) => Items[index];
 
-        public IMenuItem FindItem(int id) => Items.FirstOrDefault(i => i.ItemId == id);
-
         public void Clear() => Items.Clear();
-    }
 
-    /// <summary>Reads the app's Resources/menu/NAME.xml.</summary>
-    public class MenuInflater : Java.Lang.Object
-    {
-        public MenuInflater(Context context)
-        {
-        }
-
-        public void Inflate(int menuRes, IMenu menu)
+        /// <summary>Adds the items of the app's Resources/menu/NAME.xml; their icons must exist.</summary>
+        internal void Inflate(int menuRes)
         {
             XNamespace android = ResourceTable.AndroidNs;
             foreach (var e in XDocument.Load(ResourceTable.MenuFile(menuRes)).Root.Descendants().Where(e => e.Name.LocalName == "item"))
             {
-                var id = (string)e.Attribute(android + "id");
-                var item = new MenuItem
+                ResourceTable.Resolve((string)e.Attribute(android + "icon"));
+                Items.Add(new MenuItem
                 {
-                    ItemId = id == null ? 0 : ResourceTable.Id(id.Substring(id.IndexOf('/') + 1)),
-                    Icon = ResourceTable.Resolve((string)e.Attribute(android + "icon")),
-                    ShowAsAction = e.Attributes().FirstOrDefault(a => a.Name.LocalName == "showAsAction")?.Value
-                };
-                item.SetTitle(ResourceTable.Resolve((string)e.Attribute(android + "title")));
-                item.SetVisible((string)e.Attribute(android + "visible") != "false");
-                ((Menu)menu).Items.Add(item);
+                    ItemId = ResourceTable.Id((string)e.Attribute(android + "id")),
+                    Title = ResourceTable.Resolve((string)e.Attribute(android + "title"))
+                });
             }
         }
     }

@@ -15,34 +15,27 @@ namespace Android.Widget
 {
     public class TextView : View
     {
-        string _text = "";
+        string _text;
         readonly Drawable[] _compound = new Drawable[4];
-
-        public TextView(Context context) : base(context)
-        {
-        }
 
         public TextView(Context context, IAttributeSet attrs) : base(context, attrs)
         {
             _text = Attr(attrs, "text") ?? "";
-            Hint = Attr(attrs, "hint");
         }
 
-        public virtual string Text
+        public string Text
         {
             get => _text;
             set
             {
-                CheckThread();
-                var before = _text;
                 _text = value ?? "";
-                OnTextSet(before);
+                OnTextSet();
             }
         }
 
-        internal virtual void OnTextSet(string before)
+        internal virtual void OnTextSet()
         {
-            TextChanged?.Invoke(this, new TextChangedEventArgs(_text, 0, before.Length, _text.Length));
+            TextChanged?.Invoke(this, new TextChangedEventArgs());
             AfterTextChanged?.Invoke(this, new AfterTextChangedEventArgs());
         }
 
@@ -69,25 +62,16 @@ namespace Android.Widget
         public Drawable[] GetCompoundDrawables() => (Drawable[])_compound.Clone();
 
         /// <summary>The keyboard's action key was pressed in this field.</summary>
-        internal bool OnEditorAction(ImeAction action)
-        {
-            var args = new EditorActionEventArgs(false, action, null);
-            EditorAction?.Invoke(this, args);
-            return args.Handled;
-        }
+        internal void OnEditorAction(ImeAction action) => EditorAction?.Invoke(this, new EditorActionEventArgs(action));
 
         public class EditorActionEventArgs : EventArgs
         {
-            public EditorActionEventArgs(bool handled, ImeAction actionId, KeyEvent e)
+            public EditorActionEventArgs(ImeAction actionId)
             {
-                Handled = handled;
                 ActionId = actionId;
-                Event = e;
             }
 
-            public bool Handled { get; set; }
             public ImeAction ActionId { get; }
-            public KeyEvent Event { get; }
         }
     }
 
@@ -108,11 +92,6 @@ namespace Android.Widget
 
     public class Button : TextView
     {
-        public Button(Context context) : base(context)
-        {
-            Clickable = true;
-        }
-
         public Button(Context context, IAttributeSet attrs) : base(context, attrs)
         {
             Clickable = true;
@@ -125,8 +104,6 @@ namespace Android.Widget
 
         public CompoundButton(Context context, IAttributeSet attrs) : base(context, attrs)
         {
-            _checked = Attr(attrs, "checked") == "true";
-            Click += (s, e) => Checked = !Checked;
         }
 
         public bool Checked
@@ -177,10 +154,6 @@ namespace Android.Widget
 
     public class ImageView : View
     {
-        public ImageView(Context context) : base(context)
-        {
-        }
-
         public ImageView(Context context, IAttributeSet attrs) : base(context, attrs)
         {
             var src = Attr(attrs, "src");
@@ -192,7 +165,6 @@ namespace Android.Widget
 
         /// <summary>Throws Resources.NotFoundException for a drawable that the app does not ship.</summary>
         public void SetImageResource(int resId) => Drawable = new Drawable(Android.Content.Res.ResourceTable.DrawableName(resId));
-
     }
 
     public class ImageButton : ImageView
@@ -240,19 +212,8 @@ namespace Android.Widget
         }
     }
 
-    public class Space : View
-    {
-        public Space(Context context, IAttributeSet attrs) : base(context, attrs)
-        {
-        }
-    }
-
     public class LinearLayout : ViewGroup
     {
-        public LinearLayout(Context context) : base(context)
-        {
-        }
-
         public LinearLayout(Context context, IAttributeSet attrs) : base(context, attrs)
         {
         }
@@ -290,13 +251,6 @@ namespace Android.Widget
         }
     }
 
-    public class RelativeLayout : ViewGroup
-    {
-        public RelativeLayout(Context context, IAttributeSet attrs) : base(context, attrs)
-        {
-        }
-    }
-
     public class ScrollView : FrameLayout
     {
         public ScrollView(Context context, IAttributeSet attrs) : base(context, attrs)
@@ -304,29 +258,15 @@ namespace Android.Widget
         }
     }
 
-    public interface IAdapter
-    {
-        int Count { get; }
-        Java.Lang.Object GetItem(int position);
-        long GetItemId(int position);
-        View GetView(int position, View convertView, ViewGroup parent);
-    }
-
-    public interface IListAdapter : IAdapter
-    {
-    }
-
-    public abstract class BaseAdapter : Java.Lang.Object, IListAdapter
+    public abstract class BaseAdapter : Java.Lang.Object
     {
         public abstract int Count { get; }
 
         public abstract Java.Lang.Object GetItem(int position);
 
-        public abstract long GetItemId(int position);
-
         public abstract View GetView(int position, View convertView, ViewGroup parent);
 
-        public virtual void NotifyDataSetChanged() => DataSetChanged?.Invoke();
+        public void NotifyDataSetChanged() => DataSetChanged?.Invoke();
 
         /// <summary>Stand-in only: raised by NotifyDataSetChanged for the views showing the adapter.</summary>
         internal event Action DataSetChanged;
@@ -336,31 +276,25 @@ namespace Android.Widget
     /// when the data changes, as a list view does.</summary>
     internal sealed class AdapterRows
     {
-        IListAdapter _adapter;
+        BaseAdapter _adapter;
         bool _dirty = true;
         internal readonly List<View> Rows = new List<View>();
 
-        internal IListAdapter Adapter
+        internal BaseAdapter Adapter
         {
             get => _adapter;
             set
             {
-                if (_adapter is BaseAdapter old)
-                    old.DataSetChanged -= Changed;
                 _adapter = value;
-                if (value is BaseAdapter b)
-                    b.DataSetChanged += Changed;
-                _dirty = true;
+                value.DataSetChanged += () =>
+                {
+                    _dirty = true;
+                    OnChanged?.Invoke();
+                };
             }
         }
 
         internal event Action OnChanged;
-
-        void Changed()
-        {
-            _dirty = true;
-            OnChanged?.Invoke();
-        }
 
         internal List<View> Layout(ViewGroup parent)
         {
@@ -389,61 +323,37 @@ namespace Android.Widget
 
         public event EventHandler<ItemClickEventArgs> ItemClick;
 
-        public bool PerformItemClick(View view, int position, long id)
-        {
-            if (ItemClick == null)
-                return false;
-            ItemClick(this, new ItemClickEventArgs(this, view, position, id));
-            return true;
-        }
+        internal void PerformItemClick(View view, int position) => ItemClick?.Invoke(this, new ItemClickEventArgs(view, position));
 
         public class ItemClickEventArgs : EventArgs
         {
-            public ItemClickEventArgs(AdapterView parent, View view, int position, long id)
+            public ItemClickEventArgs(View view, int position)
             {
-                Parent = parent;
                 View = view;
                 Position = position;
-                Id = id;
             }
 
-            public AdapterView Parent { get; }
             public View View { get; }
             public int Position { get; }
-            public long Id { get; }
         }
-    }
-
-    public enum ChoiceMode
-    {
-        None = 0,
-        Single = 1,
-        Multiple = 2
     }
 
     public abstract class AbsListView : AdapterView
     {
         internal readonly AdapterRows Rows = new AdapterRows();
+        readonly bool _singleChoice;
 
         protected AbsListView(Context context, IAttributeSet attrs) : base(context, attrs)
         {
-            var mode = Attr(attrs, "choiceMode");
-            ChoiceMode = mode == "singleChoice" ? ChoiceMode.Single : mode == "multipleChoice" ? ChoiceMode.Multiple : ChoiceMode.None;
+            _singleChoice = Attr(attrs, "choiceMode") == "singleChoice";
         }
-
-        public virtual IListAdapter Adapter
-        {
-            get => Rows.Adapter;
-            set => Rows.Adapter = value;
-        }
-
-        public ChoiceMode ChoiceMode { get; set; }
 
         public int CheckedItemPosition { get; private set; } = InvalidPosition;
 
+        /// <summary>Only a single-choice list keeps a checked row.</summary>
         public void SetItemChecked(int position, bool value)
         {
-            if (ChoiceMode == ChoiceMode.None)
+            if (!_singleChoice)
                 return;
             if (value)
                 CheckedItemPosition = position;
@@ -467,12 +377,13 @@ namespace Android.Widget
 
     public class AutoCompleteTextView : EditText
     {
+        /// <summary>Android's default completion threshold; no layout sets another.</summary>
+        const int Threshold = 2;
         internal readonly AdapterRows DropDown = new AdapterRows();
         bool _blockCompletion;
 
         public AutoCompleteTextView(Context context, IAttributeSet attrs) : base(context, attrs)
         {
-            Threshold = int.TryParse(Attr(attrs, "completionThreshold"), out var t) ? t : 2;
             DropDown.OnChanged += () =>
             {
                 if (IsFocused && !_blockCompletion)
@@ -480,31 +391,19 @@ namespace Android.Widget
             };
         }
 
-        public IListAdapter Adapter
-        {
-            get => DropDown.Adapter;
-            set => DropDown.Adapter = value;
-        }
-
-        public void SetAdapter<T>(T adapter) where T : IListAdapter => Adapter = adapter;
-
-        public int Threshold { get; set; }
-
         public bool IsPopupShowing { get; private set; }
 
         public event EventHandler<AdapterView.ItemClickEventArgs> ItemClick;
-
-        public void ShowDropDown() => IsPopupShowing = true;
 
         public void DismissDropDown() => IsPopupShowing = false;
 
         internal override void OnFocusLost() => DismissDropDown();
 
-        void UpdateDropDown() => IsPopupShowing = Adapter != null && Adapter.Count > 0 && Text.Length >= Threshold;
+        void UpdateDropDown() => IsPopupShowing = DropDown.Adapter != null && DropDown.Adapter.Count > 0 && Text.Length >= Threshold;
 
-        internal override void OnTextSet(string before)
+        internal override void OnTextSet()
         {
-            base.OnTextSet(before);
+            base.OnTextSet();
             if (IsFocused && !_blockCompletion)
                 UpdateDropDown();
         }
@@ -516,13 +415,13 @@ namespace Android.Widget
             _blockCompletion = true;
             try
             {
-                Text = Adapter.GetItem(position)?.ToString();
+                Text = DropDown.Adapter.GetItem(position)?.ToString();
             }
             finally
             {
                 _blockCompletion = false;
             }
-            ItemClick?.Invoke(this, new AdapterView.ItemClickEventArgs(null, view, position, Adapter.GetItemId(position)));
+            ItemClick?.Invoke(this, new AdapterView.ItemClickEventArgs(view, position));
             DismissDropDown();
         }
     }

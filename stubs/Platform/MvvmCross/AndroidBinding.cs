@@ -14,15 +14,14 @@ using Android.Util;
 using Android.Views;
 using Android.Widget;
 using MvvmCross;
-using MvvmCross.Base;
 using MvvmCross.Binding;
 using MvvmCross.Binding.BindingContext;
 using MvvmCross.Binding.Bindings;
 using MvvmCross.Binding.Bindings.Target;
 using MvvmCross.Binding.Bindings.Target.Construction;
 using MvvmCross.Platforms.Android.Binding.BindingContext;
-using MvvmCross.Platforms.Android.Binding.Target;
 using MvvmCross.Platforms.Android.Binding.Views;
+using MvvmCross.ViewModels;
 
 namespace MvvmCross.Platforms.Android.Binding.BindingContext
 {
@@ -64,7 +63,7 @@ namespace MvvmCross.Platforms.Android.Binding.BindingContext
                 foreach (var description in MvxBindingDescription.Parse(text))
                 {
                     if (registry.TryCreateBinding(view, description.TargetName, out var target))
-                        bindingContext.RegisterBinding(new MvxFullBinding(target, description.SourcePath, description.Mode));
+                        bindingContext.RegisterBinding(new MvxFullBinding(target, description.SourcePath));
                     else
                         Console.Error.WriteLine($"MvxBind: no target {description.TargetName} on {view.GetType().Name}");
                 }
@@ -74,32 +73,19 @@ namespace MvvmCross.Platforms.Android.Binding.BindingContext
                     Bind(bindingContext, group.GetChildAt(i));
         }
 
-        /// <summary>The id of local:MvxItemTemplate="@layout/name" from the app's Resource.Layout; 0 when absent.</summary>
+        /// <summary>The id of local:MvxItemTemplate="@layout/name" from the app's Resource.Layout.</summary>
         internal static int TemplateId(IAttributeSet attrs)
         {
-            var value = attrs?.GetAttributeValue(ResAuto, "MvxItemTemplate");
-            if (value == null)
-                return 0;
+            var value = attrs.GetAttributeValue(ResAuto, "MvxItemTemplate");
             var layout = AppDomain.CurrentDomain.GetAssemblies().Select(a => a.GetType(a.GetName().Name + ".Resource+Layout")).First(t => t != null);
             return (int)layout.GetField(value.Substring(value.IndexOf('/') + 1)).GetRawConstantValue();
         }
 
-        /// <summary>A row bound to its own context, which goes with the list's bindings.</summary>
-        internal static (View View, IMvxBindingContext Context) InflateRow(IMvxBindingContext parent, Context context, int templateId, object item)
+        /// <summary>Binds the owner's layout to the view model, then tells the owner.</summary>
+        internal static void SetViewModel(this IMvxBindingContextOwner owner, IMvxViewModel viewModel, Action onViewModelSet)
         {
-            var row = new MvxTaskBasedBindingContext(item);
-            parent?.RegisterBinding(row);
-            if (templateId != 0)
-                return (row.BindingInflate(context, templateId, null), row);
-            var text = new TextView(context);
-            row.RegisterBinding(new MvxFullBinding(new MvxTextViewTextTargetBinding(text), "", MvxBindingMode.OneWay));
-            return (text, row);
-        }
-
-        internal static void ExecuteOnItem(ICommand command, object item)
-        {
-            if (command != null && command.CanExecute(item))
-                command.Execute(item);
+            owner.BindingContext.DataContext = viewModel;
+            onViewModelSet();
         }
     }
 }
@@ -122,8 +108,6 @@ namespace MvvmCross.Platforms.Android.Binding.Target
                 target.TextChanged += OnTextChanged;
         }
 
-        public override Type TargetType => typeof(string);
-
         public override MvxBindingMode DefaultMode => Target is EditText ? MvxBindingMode.TwoWay : MvxBindingMode.OneWay;
 
         protected override void SetValueImpl(object target, object value) => ((TextView)target).Text = value?.ToString();
@@ -143,8 +127,6 @@ namespace MvvmCross.Platforms.Android.Binding.Target
             target.Click += OnClick;
         }
 
-        public override Type TargetType => typeof(ICommand);
-
         void OnClick(object sender, EventArgs e)
         {
             if (_command != null && _command.CanExecute(null))
@@ -153,27 +135,14 @@ namespace MvvmCross.Platforms.Android.Binding.Target
 
         protected override void SetValueImpl(object target, object value)
         {
-            if (_command != null)
-                _command.CanExecuteChanged -= OnCanExecuteChanged;
             _command = value as ICommand;
-            if (_command != null)
-                _command.CanExecuteChanged += OnCanExecuteChanged;
-            RefreshEnabled();
+            ((View)target).Enabled = _command != null && _command.CanExecute(null);
         }
 
-        void OnCanExecuteChanged(object sender, EventArgs e) => MvxMainThreadDispatcher.ExecuteOnMainThread(RefreshEnabled);
-
-        void RefreshEnabled() => ((View)Target).Enabled = _command != null && _command.CanExecute(null);
-
-        public override void Dispose()
-        {
-            ((View)Target).Click -= OnClick;
-            if (_command != null)
-                _command.CanExecuteChanged -= OnCanExecuteChanged;
-        }
+        public override void Dispose() => ((View)Target).Click -= OnClick;
     }
 
-    /// <summary>Visible, Hidden and Enabled: a bool (or, as MvvmCross reads it, any non-null value) set on the view.</summary>
+    /// <summary>Visible and Hidden: a bool (or, as MvvmCross reads it, any non-null value) set on the view.</summary>
     public class MvxViewBoolBinding : MvxAndroidTargetBinding
     {
         readonly Action<View, bool> _set;
@@ -182,8 +151,6 @@ namespace MvvmCross.Platforms.Android.Binding.Target
         {
             _set = set;
         }
-
-        public override Type TargetType => typeof(bool);
 
         protected override void SetValueImpl(object target, object value) => _set((View)target, value is bool b ? b : value != null);
     }
@@ -205,8 +172,6 @@ namespace MvvmCross.Platforms.Android.Binding.Target
             _onChanged = (sender, e) => FireValueChanged(_property.GetValue(Target));
             _changed?.AddEventHandler(target, _onChanged);
         }
-
-        public override Type TargetType => _property.PropertyType;
 
         public override MvxBindingMode DefaultMode => _defaultMode;
 
@@ -231,14 +196,13 @@ namespace MvvmCross.Platforms.Android.Binding.Views
         public override string ToString() => Object?.ToString();
     }
 
-    /// <summary>Rows from ItemsSource, each the item template bound to its item (or the item's text
-    /// when there is no template); a row handed back as convertView is bound to the new item.</summary>
+    /// <summary>Rows from ItemsSource, each the item template bound to its item; a row handed back
+    /// as convertView is bound to the new item. MvxRecyclerView keeps its items in one too.</summary>
     public class MvxAdapter : BaseAdapter
     {
         readonly Context _context;
         readonly IMvxBindingContext _parent = MvxBindingContextOwnerExtensions.Current;
         readonly Dictionary<View, IMvxBindingContext> _rows = new Dictionary<View, IMvxBindingContext>();
-        IEnumerable _itemsSource;
         List<object> _items = new List<object>();
 
         public MvxAdapter(Context context)
@@ -250,10 +214,8 @@ namespace MvvmCross.Platforms.Android.Binding.Views
 
         public IEnumerable ItemsSource
         {
-            get => _itemsSource;
             set
             {
-                _itemsSource = value;
                 _items = value?.Cast<object>().ToList() ?? new List<object>();
                 NotifyDataSetChanged();
             }
@@ -265,9 +227,15 @@ namespace MvvmCross.Platforms.Android.Binding.Views
 
         internal object ItemOf(View row) => _rows[row].DataContext;
 
-        public override Java.Lang.Object GetItem(int position) => new MvxJavaContainer(_items[position]);
+        /// <summary>A row: the item template bound to its own context, which goes with the list's bindings.</summary>
+        internal (View View, IMvxBindingContext Context) NewRow(object item)
+        {
+            var row = new MvxTaskBasedBindingContext(item);
+            _parent?.RegisterBinding(row);
+            return (row.BindingInflate(_context, ItemTemplateId, null), row);
+        }
 
-        public override long GetItemId(int position) => position;
+        public override Java.Lang.Object GetItem(int position) => new MvxJavaContainer(_items[position]);
 
         public override View GetView(int position, View convertView, ViewGroup parent)
         {
@@ -276,7 +244,7 @@ namespace MvvmCross.Platforms.Android.Binding.Views
                 bound.DataContext = _items[position];
                 return convertView;
             }
-            var row = MvxBindingContextOwnerExtensions.InflateRow(_parent, _context, ItemTemplateId, _items[position]);
+            var row = NewRow(_items[position]);
             _rows[row.View] = row.Context;
             return row.View;
         }
@@ -288,13 +256,17 @@ namespace MvvmCross.Platforms.Android.Binding.Views
 
         public MvxListView(Context context, IAttributeSet attrs) : base(context, attrs)
         {
-            Adapter = _adapter = new MvxAdapter(context) { ItemTemplateId = MvxBindingContextOwnerExtensions.TemplateId(attrs) };
-            base.ItemClick += (sender, e) => MvxBindingContextOwnerExtensions.ExecuteOnItem(ItemClick, _adapter.GetRawItem(e.Position));
+            Rows.Adapter = _adapter = new MvxAdapter(context) { ItemTemplateId = MvxBindingContextOwnerExtensions.TemplateId(attrs) };
+            base.ItemClick += (sender, e) =>
+            {
+                var item = _adapter.GetRawItem(e.Position);
+                if (ItemClick != null && ItemClick.CanExecute(item))
+                    ItemClick.Execute(item);
+            };
         }
 
         public IEnumerable ItemsSource
         {
-            get => _adapter.ItemsSource;
             set => _adapter.ItemsSource = value;
         }
 
@@ -314,60 +286,43 @@ namespace MvvmCross.Droid.Support.V7.RecyclerView
         public IMvxBindingContext BindingContext { get; }
     }
 
-    /// <summary>A holder per row: the item template bound to its item; a click on the row runs ItemClick with the item.</summary>
+    /// <summary>A holder per row: the item template bound to its item, both from the MvxAdapter
+    /// that holds the items.</summary>
     public class MvxRecyclerAdapter : global::Android.Support.V7.Widget.RecyclerView.Adapter
     {
-        readonly IMvxBindingContext _parent = MvxBindingContextOwnerExtensions.Current;
-        IEnumerable _itemsSource;
-        List<object> _items = new List<object>();
+        readonly MvxAdapter _items;
 
-        public int ItemTemplateId { get; set; }
-
-        public ICommand ItemClick { get; set; }
-
-        public IEnumerable ItemsSource
+        internal MvxRecyclerAdapter(MvxAdapter items)
         {
-            get => _itemsSource;
-            set
-            {
-                _itemsSource = value;
-                _items = value?.Cast<object>().ToList() ?? new List<object>();
-                NotifyDataSetChanged();
-            }
+            _items = items;
+            items.DataSetChanged += NotifyDataSetChanged;
         }
 
         public override int ItemCount => _items.Count;
 
         public override global::Android.Support.V7.Widget.RecyclerView.ViewHolder OnCreateViewHolder(ViewGroup parent, int viewType)
         {
-            var row = MvxBindingContextOwnerExtensions.InflateRow(_parent, parent.Context, ItemTemplateId, null);
-            row.View.Click += (sender, e) => MvxBindingContextOwnerExtensions.ExecuteOnItem(ItemClick, row.Context.DataContext);
+            var row = _items.NewRow(null);
             return new MvxRecyclerViewHolder(row.View, row.Context);
         }
 
         public override void OnBindViewHolder(global::Android.Support.V7.Widget.RecyclerView.ViewHolder holder, int position) =>
-            ((MvxRecyclerViewHolder)holder).BindingContext.DataContext = _items[position];
+            ((MvxRecyclerViewHolder)holder).BindingContext.DataContext = _items.GetRawItem(position);
     }
 
     public class MvxRecyclerView : global::Android.Support.V7.Widget.RecyclerView
     {
-        readonly MvxRecyclerAdapter _adapter;
+        readonly MvxAdapter _items;
 
         public MvxRecyclerView(Context context, IAttributeSet attrs) : base(context, attrs)
         {
-            SetAdapter(_adapter = new MvxRecyclerAdapter { ItemTemplateId = MvxBindingContextOwnerExtensions.TemplateId(attrs) });
+            _items = new MvxAdapter(context) { ItemTemplateId = MvxBindingContextOwnerExtensions.TemplateId(attrs) };
+            SetAdapter(new MvxRecyclerAdapter(_items));
         }
 
         public IEnumerable ItemsSource
         {
-            get => _adapter.ItemsSource;
-            set => _adapter.ItemsSource = value;
-        }
-
-        public ICommand ItemClick
-        {
-            get => _adapter.ItemClick;
-            set => _adapter.ItemClick = value;
+            set => _items.ItemsSource = value;
         }
     }
 }
@@ -382,14 +337,13 @@ namespace MvvmCross.Droid.Support.V7.AppCompat.Widget
 
         public MvxAppCompatAutoCompleteTextView(Context context, IAttributeSet attrs) : base(context, attrs)
         {
-            Adapter = _adapter = new MvxAdapter(context) { ItemTemplateId = MvxBindingContextOwnerExtensions.TemplateId(attrs) };
+            DropDown.Adapter = _adapter = new MvxAdapter(context) { ItemTemplateId = MvxBindingContextOwnerExtensions.TemplateId(attrs) };
             // The item of the row the user touched: the text it put in the field may already have changed ItemsSource.
             ItemClick += (sender, e) => SelectedObject = _adapter.ItemOf(e.View);
         }
 
         public IEnumerable ItemsSource
         {
-            get => _adapter.ItemsSource;
             set => _adapter.ItemsSource = value;
         }
 

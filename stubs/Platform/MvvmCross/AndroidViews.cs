@@ -37,7 +37,7 @@ namespace MvvmCross.Platforms.Android.Core
     public abstract class MvxAndroidSetup
     {
         /// <summary>IoC, the core services, the app and its plug-ins, the presenter, then the binding targets.</summary>
-        public virtual void Initialize()
+        public void Initialize()
         {
             Mvx.IoCProvider = new MvxIoCContainer(CreateIocOptions());
             var loader = new MvxViewModelLoader();
@@ -60,13 +60,13 @@ namespace MvvmCross.Platforms.Android.Core
             Mvx.IoCProvider.RegisterSingleton<IMvxTargetBindingFactoryRegistry>(registry);
         }
 
-        protected virtual IMvxIocOptions CreateIocOptions() => new MvxIocOptions();
+        protected abstract IMvxIocOptions CreateIocOptions();
 
         protected abstract IMvxApplication CreateApp();
 
         protected virtual IEnumerable<Assembly> AndroidViewAssemblies => new[] { GetType().Assembly };
 
-        protected virtual IMvxAndroidViewPresenter CreateViewPresenter() => new MvxAndroidViewPresenter(AndroidViewAssemblies);
+        protected abstract IMvxAndroidViewPresenter CreateViewPresenter();
 
         protected virtual void FillTargetFactories(IMvxTargetBindingFactoryRegistry registry)
         {
@@ -74,18 +74,10 @@ namespace MvvmCross.Platforms.Android.Core
             registry.RegisterCustomBindingFactory<View>("Click", view => new MvxViewClickBinding(view));
             registry.RegisterCustomBindingFactory<View>("Visible", view => new MvxViewBoolBinding(view, (v, b) => v.Visibility = b ? ViewStates.Visible : ViewStates.Gone));
             registry.RegisterCustomBindingFactory<View>("Hidden", view => new MvxViewBoolBinding(view, (v, b) => v.Visibility = b ? ViewStates.Gone : ViewStates.Visible));
-            registry.RegisterCustomBindingFactory<View>("Enabled", view => new MvxViewBoolBinding(view, (v, b) => v.Enabled = b));
-            foreach (var name in new[] { "ItemsSource", "ItemClick" })
-            {
-                registry.RegisterCustomBindingFactory<MvxListView>(name, view => new MvxPropertyTargetBinding(view, name));
-                registry.RegisterCustomBindingFactory<MvxRecyclerView>(name, view => new MvxPropertyTargetBinding(view, name));
-            }
+            registry.RegisterCustomBindingFactory<MvxListView>("ItemsSource", view => new MvxPropertyTargetBinding(view, "ItemsSource"));
+            registry.RegisterCustomBindingFactory<MvxListView>("ItemClick", view => new MvxPropertyTargetBinding(view, "ItemClick"));
+            registry.RegisterCustomBindingFactory<MvxRecyclerView>("ItemsSource", view => new MvxPropertyTargetBinding(view, "ItemsSource"));
         }
-    }
-
-    public abstract class MvxAndroidSetup<TApplication> : MvxAndroidSetup where TApplication : class, IMvxApplication, new()
-    {
-        protected override IMvxApplication CreateApp() => Mvx.IoCProvider.IoCConstruct<TApplication>();
     }
 
     public class MvxAndroidSetupSingleton
@@ -116,14 +108,9 @@ namespace MvvmCross.Platforms.Android.Core
 
 namespace MvvmCross.Droid.Support.V7.AppCompat
 {
-    public abstract class MvxAppCompatSetup<TApplication> : MvvmCross.Platforms.Android.Core.MvxAndroidSetup<TApplication>
+    public abstract class MvxAppCompatSetup<TApplication> : MvvmCross.Platforms.Android.Core.MvxAndroidSetup
         where TApplication : class, IMvxApplication, new()
     {
-        protected override void FillTargetFactories(IMvxTargetBindingFactoryRegistry registry)
-        {
-            MvxAppCompatSetupHelper.FillTargetFactories(registry);
-            base.FillTargetFactories(registry);
-        }
     }
 
     public static class MvxAppCompatSetupHelper
@@ -139,19 +126,12 @@ namespace MvvmCross.Droid.Support.V7.AppCompat
     /// <summary>Loads its view model from the starting Intent in OnCreate; SetContentView(int) inflates and binds to it.</summary>
     public class MvxAppCompatActivity : AppCompatActivity, IMvxBindingContextOwner
     {
-        IMvxViewModel _viewModel;
-
-        public IMvxBindingContext BindingContext { get; set; } = new MvxTaskBasedBindingContext();
+        public IMvxBindingContext BindingContext { get; } = new MvxTaskBasedBindingContext();
 
         public IMvxViewModel ViewModel
         {
-            get => _viewModel;
-            set
-            {
-                _viewModel = value;
-                BindingContext.DataContext = value;
-                OnViewModelSet();
-            }
+            get => (IMvxViewModel)BindingContext.DataContext;
+            set => this.SetViewModel(value, OnViewModelSet);
         }
 
         protected virtual void OnViewModelSet()
@@ -162,7 +142,7 @@ namespace MvvmCross.Droid.Support.V7.AppCompat
         {
             MvvmCross.Platforms.Android.Core.MvxAndroidSetupSingleton.EnsureSingletonAvailable(this).EnsureInitialized();
             base.OnCreate(bundle);
-            ViewModel = Mvx.IoCProvider.Resolve<IMvxAndroidViewModelLoader>().Load(Intent, null);
+            ViewModel = Mvx.IoCProvider.Resolve<IMvxAndroidViewModelLoader>().Load(Intent);
         }
 
         public override void SetContentView(int layoutResID) => SetContentView(this.BindingInflate(layoutResID, null));
@@ -177,7 +157,7 @@ namespace MvvmCross.Droid.Support.V7.AppCompat
 
 namespace MvvmCross.Platforms.Android.Views.Fragments
 {
-    public interface IMvxFragmentView : IMvxBindingContextOwner
+    public interface IMvxFragmentView
     {
         IMvxViewModel ViewModel { get; set; }
     }
@@ -186,21 +166,14 @@ namespace MvvmCross.Platforms.Android.Views.Fragments
 namespace MvvmCross.Droid.Support.V4
 {
     /// <summary>Its view model is set before it is added; bindings go when its view is destroyed.</summary>
-    public class MvxFragment : Fragment, IMvxFragmentView
+    public class MvxFragment : Fragment, IMvxFragmentView, IMvxBindingContextOwner
     {
-        IMvxViewModel _viewModel;
-
-        public IMvxBindingContext BindingContext { get; set; } = new MvxTaskBasedBindingContext();
+        public IMvxBindingContext BindingContext { get; } = new MvxTaskBasedBindingContext();
 
         public IMvxViewModel ViewModel
         {
-            get => _viewModel;
-            set
-            {
-                _viewModel = value;
-                BindingContext.DataContext = value;
-                OnViewModelSet();
-            }
+            get => (IMvxViewModel)BindingContext.DataContext;
+            set => this.SetViewModel(value, OnViewModelSet);
         }
 
         public virtual void OnViewModelSet()
@@ -214,32 +187,10 @@ namespace MvvmCross.Droid.Support.V4
         }
     }
 
-    public class MvxDialogFragment : global::Android.Support.V4.App.DialogFragment, IMvxFragmentView
+    /// <summary>No dialog fragment of the app is shown; its subclass only reads ViewModel.</summary>
+    public class MvxDialogFragment : global::Android.Support.V4.App.DialogFragment
     {
-        IMvxViewModel _viewModel;
-
-        public IMvxBindingContext BindingContext { get; set; } = new MvxTaskBasedBindingContext();
-
-        public IMvxViewModel ViewModel
-        {
-            get => _viewModel;
-            set
-            {
-                _viewModel = value;
-                BindingContext.DataContext = value;
-                OnViewModelSet();
-            }
-        }
-
-        public virtual void OnViewModelSet()
-        {
-        }
-
-        public override void OnDestroyView()
-        {
-            BindingContext.ClearAllBindings();
-            base.OnDestroyView();
-        }
+        public IMvxViewModel ViewModel { get; set; }
     }
 }
 
@@ -252,7 +203,7 @@ namespace MvvmCross.Platforms.Android.Views
 
     public interface IMvxAndroidViewModelLoader
     {
-        IMvxViewModel Load(Intent intent, IMvxBundle savedState);
+        IMvxViewModel Load(Intent intent);
     }
 
     /// <summary>A request travels in its Intent as two string extras: the view model type and the parameter values as JSON.</summary>
@@ -283,17 +234,15 @@ namespace MvvmCross.Platforms.Android.Views
             return intent;
         }
 
-        public IMvxViewModel Load(Intent intent, IMvxBundle savedState)
+        public IMvxViewModel Load(Intent intent)
         {
-            var typeName = intent?.GetStringExtra(ViewModelTypeExtra);
-            if (typeName == null)
-                return null;
+            var typeName = intent.GetStringExtra(ViewModelTypeExtra);
             var request = new MvxViewModelRequest
             {
                 ViewModelType = _viewAssemblies.Select(a => a.GetType(typeName)).First(t => t != null),
                 ParameterValues = JsonSerializer.Deserialize<Dictionary<string, string>>(intent.GetStringExtra(ParameterValuesExtra))
             };
-            return Mvx.IoCProvider.Resolve<IMvxViewModelLoader>().LoadViewModel(request, savedState);
+            return Mvx.IoCProvider.Resolve<IMvxViewModelLoader>().LoadViewModel(request, null);
         }
     }
 
@@ -331,16 +280,16 @@ namespace MvvmCross.Platforms.Android.Presenters
     /// <summary>Starts the activity that shows the request's view model; other views are not its to show.</summary>
     public class MvxAndroidViewPresenter : IMvxAndroidViewPresenter
     {
+        readonly IEnumerable<Assembly> _androidViewAssemblies;
+
         public MvxAndroidViewPresenter(IEnumerable<Assembly> androidViewAssemblies)
         {
-            AndroidViewAssemblies = androidViewAssemblies;
+            _androidViewAssemblies = androidViewAssemblies;
         }
-
-        protected IEnumerable<Assembly> AndroidViewAssemblies { get; }
 
         public virtual Task<bool> Show(MvxViewModelRequest request)
         {
-            if (!typeof(Activity).IsAssignableFrom(MvxAndroidViewsContainer.GetViewType(AndroidViewAssemblies, request.ViewModelType)))
+            if (!typeof(Activity).IsAssignableFrom(MvxAndroidViewsContainer.GetViewType(_androidViewAssemblies, request.ViewModelType)))
                 return Task.FromResult(false);
             global::Android.App.Application.Context.StartActivity(Mvx.IoCProvider.Resolve<IMvxAndroidViewModelRequestTranslator>().GetIntentFor(request));
             return Task.FromResult(true);

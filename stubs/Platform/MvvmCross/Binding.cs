@@ -1,5 +1,5 @@
 // Stand-in for MvvmCross 6 data binding (MvvmCross.dll, MvvmCross.Binding namespaces): binding
-// modes, the "Target Source, Mode=..." descriptions, the binding of one view target to one view
+// modes, the "Target Source" descriptions, the binding of one view target to one view
 // model property, target bindings and their registry, and binding contexts.
 using System;
 using System.Collections.Generic;
@@ -14,10 +14,8 @@ namespace MvvmCross.Binding
 {
     public enum MvxBindingMode
     {
-        Default,
         TwoWay,
         OneWay,
-        OneTime,
         OneWayToSource
     }
 }
@@ -30,29 +28,16 @@ namespace MvvmCross.Binding.Bindings
 
         public string SourcePath { get; set; }
 
-        public MvxBindingMode Mode { get; set; }
-
-        /// <summary>Parses "Target Source; Target Source, Mode=TwoWay"; a missing source binds the whole data context.</summary>
-        public static IEnumerable<MvxBindingDescription> Parse(string text)
-        {
-            foreach (var statement in text.Split(';').Select(s => s.Trim()).Where(s => s.Length > 0))
-            {
-                var parts = statement.Split(',');
-                var names = parts[0].Split((char[])null, 2, StringSplitOptions.RemoveEmptyEntries);
-                var description = new MvxBindingDescription { TargetName = names[0], SourcePath = names.Length > 1 ? names[1].Trim() : "" };
-                foreach (var option in parts.Skip(1).Select(p => p.Split('=')))
-                {
-                    if (option[0].Trim() != "Mode")
-                        throw new NotSupportedException("MvxBind option " + option[0].Trim() + " in: " + text);
-                    description.Mode = (MvxBindingMode)Enum.Parse(typeof(MvxBindingMode), option[1].Trim());
-                }
-                yield return description;
-            }
-        }
+        /// <summary>Parses "Target Source; Target Source".</summary>
+        public static IEnumerable<MvxBindingDescription> Parse(string text) =>
+            text.Split(';', StringSplitOptions.TrimEntries | StringSplitOptions.RemoveEmptyEntries)
+                .Select(statement => statement.Split((char[])null, 2, StringSplitOptions.RemoveEmptyEntries))
+                .Select(names => new MvxBindingDescription { TargetName = names[0], SourcePath = names[1].Trim() });
     }
 
-    /// <summary>Keeps one target in step with one property of the data context. Errors while
-    /// reading or writing are logged and the binding carries on, as MvvmCross does.</summary>
+    /// <summary>Keeps one target in step with one property of the data context, in the target's
+    /// default mode. Errors while reading or writing are logged and the binding carries on, as
+    /// MvvmCross does.</summary>
     public class MvxFullBinding : IDisposable
     {
         readonly IMvxTargetBinding _target;
@@ -62,12 +47,12 @@ namespace MvvmCross.Binding.Bindings
         PropertyInfo _property;
         bool _updatingTarget;
 
-        public MvxFullBinding(IMvxTargetBinding target, string sourcePath, MvxBindingMode mode)
+        public MvxFullBinding(IMvxTargetBinding target, string sourcePath)
         {
             _target = target;
-            _path = sourcePath == "." ? "" : sourcePath;
-            _mode = mode == MvxBindingMode.Default ? target.DefaultMode : mode;
-            if (_mode == MvxBindingMode.TwoWay || _mode == MvxBindingMode.OneWayToSource)
+            _path = sourcePath;
+            _mode = target.DefaultMode;
+            if (_mode != MvxBindingMode.OneWay)
                 _target.ValueChanged += TargetOnValueChanged;
         }
 
@@ -78,12 +63,12 @@ namespace MvvmCross.Binding.Bindings
                 if (_source is INotifyPropertyChanged old)
                     old.PropertyChanged -= SourceOnPropertyChanged;
                 _source = value;
-                _property = value == null || _path == "" ? null : value.GetType().GetProperties().FirstOrDefault(p => p.Name == _path);
-                if (value != null && _path != "" && _property == null)
+                _property = value?.GetType().GetProperties().FirstOrDefault(p => p.Name == _path);
+                if (value != null && _property == null)
                     Console.Error.WriteLine($"MvxBind: no property {_path} on {value.GetType().Name}");
                 if (_mode == MvxBindingMode.OneWayToSource)
                     return;
-                if (_mode != MvxBindingMode.OneTime && value is INotifyPropertyChanged source)
+                if (value is INotifyPropertyChanged source)
                     source.PropertyChanged += SourceOnPropertyChanged;
                 UpdateTarget();
             }
@@ -97,12 +82,12 @@ namespace MvvmCross.Binding.Bindings
 
         void UpdateTarget()
         {
-            if (_source == null || (_property == null && _path != ""))
+            if (_property == null)
                 return;
             _updatingTarget = true;
             try
             {
-                _target.SetValue(_property == null ? _source : _property.GetValue(_source));
+                _target.SetValue(_property.GetValue(_source));
             }
             catch (Exception e)
             {
@@ -154,7 +139,6 @@ namespace MvvmCross.Binding.Bindings.Target
 
     public interface IMvxTargetBinding : IDisposable
     {
-        Type TargetType { get; }
         MvxBindingMode DefaultMode { get; }
         void SetValue(object value);
         event EventHandler<MvxTargetChangedEventArgs> ValueChanged;
@@ -169,7 +153,8 @@ namespace MvvmCross.Binding.Bindings.Target
 
         protected object Target { get; }
 
-        public abstract Type TargetType { get; }
+        /// <summary>The type the target takes; the app's bindings state it, nothing here reads it.</summary>
+        public virtual Type TargetType => typeof(object);
 
         public virtual MvxBindingMode DefaultMode => MvxBindingMode.OneWay;
 
@@ -238,7 +223,7 @@ namespace MvvmCross.Binding.BindingContext
 
     public interface IMvxBindingContextOwner
     {
-        IMvxBindingContext BindingContext { get; set; }
+        IMvxBindingContext BindingContext { get; }
     }
 
     /// <summary>The bindings of one view tree (and the contexts of its list rows), all given its DataContext.</summary>

@@ -41,14 +41,11 @@ namespace MvvmCross.ViewModels
         {
             ViewModelType = viewModelType;
             ParameterValues = parameterBundle?.Data;
-            PresentationValues = presentationBundle?.Data;
         }
 
         public Type ViewModelType { get; set; }
 
         public IDictionary<string, string> ParameterValues { get; set; }
-
-        public IDictionary<string, string> PresentationValues { get; set; }
     }
 
     public interface IMvxViewModel
@@ -147,37 +144,26 @@ namespace MvvmCross.ViewModels
 
     public interface IMvxAppStart
     {
-        void Start(object hint = null);
+        void Start();
     }
 
-    public abstract class MvxAppStart : IMvxAppStart
+    /// <summary>Starts the app, then navigates to its first view model.</summary>
+    public class MvxAppStart<TViewModel> : IMvxAppStart where TViewModel : IMvxViewModel
     {
-        protected MvxAppStart(IMvxApplication application, IMvxNavigationService navigationService)
+        readonly IMvxApplication _application;
+        readonly IMvxNavigationService _navigationService;
+
+        public MvxAppStart(IMvxApplication application, IMvxNavigationService navigationService)
         {
-            Application = application;
-            NavigationService = navigationService;
+            _application = application;
+            _navigationService = navigationService;
         }
 
-        protected IMvxApplication Application { get; }
-
-        protected IMvxNavigationService NavigationService { get; }
-
-        public void Start(object hint = null)
+        public void Start()
         {
-            Application.Startup();
-            NavigateToFirstViewModel(hint);
+            _application.Startup();
+            _navigationService.Navigate<TViewModel>();
         }
-
-        protected abstract Task NavigateToFirstViewModel(object hint = null);
-    }
-
-    public class MvxAppStart<TViewModel> : MvxAppStart where TViewModel : IMvxViewModel
-    {
-        public MvxAppStart(IMvxApplication application, IMvxNavigationService navigationService) : base(application, navigationService)
-        {
-        }
-
-        protected override Task NavigateToFirstViewModel(object hint = null) => NavigationService.Navigate<TViewModel>();
     }
 }
 
@@ -185,7 +171,6 @@ namespace MvvmCross.Commands
 {
     public interface IMvxCommand : ICommand
     {
-        void RaiseCanExecuteChanged();
         void Execute();
         bool CanExecute();
     }
@@ -201,6 +186,7 @@ namespace MvvmCross.Commands
             _canExecute = canExecute;
         }
 
+        /// <summary>ICommand's; the app never asks for it to be raised.</summary>
         public event EventHandler CanExecuteChanged;
 
         public bool CanExecute(object parameter) => _canExecute == null || _canExecute(parameter == null ? default(T) : (T)parameter);
@@ -214,16 +200,6 @@ namespace MvvmCross.Commands
         }
 
         public void Execute() => Execute(null);
-
-        public void RaiseCanExecuteChanged() => CanExecuteChanged?.Invoke(this, EventArgs.Empty);
-    }
-
-    public class MvxCommand : MvxCommand<object>
-    {
-        public MvxCommand(Action execute, Func<bool> canExecute = null)
-            : base(_ => execute(), canExecute == null ? (Func<object, bool>)null : _ => canExecute())
-        {
-        }
     }
 }
 

@@ -52,31 +52,24 @@ namespace MvvmCross.IoC
 {
     public interface IMvxIoCProvider
     {
-        bool CanResolve<T>() where T : class;
         bool CanResolve(Type type);
         T Resolve<T>() where T : class;
         object Resolve(Type type);
-        void RegisterType<TFrom, TTo>() where TFrom : class where TTo : class, TFrom;
-        void RegisterType(Type tFrom, Type tTo);
         void RegisterSingleton<TInterface>(TInterface theObject) where TInterface : class;
-        void RegisterSingleton<TInterface>(Func<TInterface> theConstructor) where TInterface : class;
         void RegisterSingleton(Type tInterface, Func<object> theConstructor);
         void LazyConstructAndRegisterSingleton<TInterface, TType>() where TInterface : class where TType : class, TInterface;
-        T IoCConstruct<T>() where T : class;
         object IoCConstruct(Type type);
     }
 
+    /// <summary>No type of the app asks for property injection, so its options are taken and have
+    /// nothing to change.</summary>
     public class MvxIoCContainer : IMvxIoCProvider
     {
         readonly Dictionary<Type, Func<object>> _resolvers = new Dictionary<Type, Func<object>>();
-        readonly IMvxIocOptions _options;
 
         public MvxIoCContainer(IMvxIocOptions options)
         {
-            _options = options ?? new MvxIocOptions();
         }
-
-        public bool CanResolve<T>() where T : class => CanResolve(typeof(T));
 
         public bool CanResolve(Type type)
         {
@@ -95,14 +88,7 @@ namespace MvvmCross.IoC
             return resolver();
         }
 
-        public void RegisterType<TFrom, TTo>() where TFrom : class where TTo : class, TFrom => RegisterType(typeof(TFrom), typeof(TTo));
-
-        public void RegisterType(Type tFrom, Type tTo) => Register(tFrom, () => IoCConstruct(tTo));
-
         public void RegisterSingleton<TInterface>(TInterface theObject) where TInterface : class => Register(typeof(TInterface), () => theObject);
-
-        public void RegisterSingleton<TInterface>(Func<TInterface> theConstructor) where TInterface : class =>
-            RegisterSingleton(typeof(TInterface), theConstructor);
 
         public void RegisterSingleton(Type tInterface, Func<object> theConstructor)
         {
@@ -113,8 +99,6 @@ namespace MvvmCross.IoC
         public void LazyConstructAndRegisterSingleton<TInterface, TType>() where TInterface : class where TType : class, TInterface =>
             RegisterSingleton(typeof(TInterface), () => IoCConstruct(typeof(TType)));
 
-        public T IoCConstruct<T>() where T : class => (T)IoCConstruct(typeof(T));
-
         /// <summary>Uses the public constructor with the most parameters that can all be resolved.</summary>
         public object IoCConstruct(Type type)
         {
@@ -122,9 +106,7 @@ namespace MvvmCross.IoC
                 .OrderByDescending(c => c.GetParameters().Length)
                 .FirstOrDefault(c => c.GetParameters().All(p => CanResolve(p.ParameterType)))
                 ?? throw new InvalidOperationException("Failed to find constructor for type " + type.FullName);
-            var instance = constructor.Invoke(constructor.GetParameters().Select(p => Resolve(p.ParameterType)).ToArray());
-            new MvxPropertyInjector().Inject(instance, _options.PropertyInjectorOptions);
-            return instance;
+            return constructor.Invoke(constructor.GetParameters().Select(p => Resolve(p.ParameterType)).ToArray());
         }
 
         void Register(Type type, Func<object> resolver)
@@ -136,43 +118,19 @@ namespace MvvmCross.IoC
 
     public interface IMvxIocOptions
     {
-        MvxPropertyInjectorOptions PropertyInjectorOptions { get; }
     }
 
     public class MvxIocOptions : IMvxIocOptions
     {
-        public MvxPropertyInjectorOptions PropertyInjectorOptions { get; set; } = new MvxPropertyInjectorOptions();
-    }
-
-    public enum MvxPropertyInjection
-    {
-        None,
-        MvxInjectInterfaceProperties
+        public MvxPropertyInjectorOptions PropertyInjectorOptions { get; set; }
     }
 
     public class MvxPropertyInjectorOptions
     {
-        public MvxPropertyInjection InjectIntoProperties { get; set; }
-
-        public static MvxPropertyInjectorOptions MvxInject =>
-            new MvxPropertyInjectorOptions { InjectIntoProperties = MvxPropertyInjection.MvxInjectInterfaceProperties };
+        public static MvxPropertyInjectorOptions MvxInject => new MvxPropertyInjectorOptions();
     }
 
-    [AttributeUsage(AttributeTargets.Property)]
-    public class MvxInjectAttribute : Attribute
-    {
-    }
-
-    /// <summary>Fills the writable interface properties marked [MvxInject] that the container can resolve.</summary>
     public class MvxPropertyInjector
     {
-        public void Inject(object target, MvxPropertyInjectorOptions options)
-        {
-            if (options?.InjectIntoProperties != MvxPropertyInjection.MvxInjectInterfaceProperties)
-                return;
-            foreach (var property in target.GetType().GetProperties().Where(p => p.CanWrite && p.PropertyType.IsInterface
-                && p.IsDefined(typeof(MvxInjectAttribute)) && Mvx.IoCProvider.CanResolve(p.PropertyType)))
-                property.SetValue(target, Mvx.IoCProvider.Resolve(property.PropertyType));
-        }
     }
 }

@@ -17,8 +17,6 @@ namespace Plugin.Settings.Abstractions
         bool GetValueOrDefault(string key, bool defaultValue);
         bool AddOrUpdateValue(string key, int value);
         bool AddOrUpdateValue(string key, bool value);
-        void Remove(string key);
-        void Clear();
     }
 }
 
@@ -47,10 +45,6 @@ namespace Plugin.Settings
 
         public bool AddOrUpdateValue(string key, bool value) => Set(key, value);
 
-        public void Remove(string key) => Change(() => _values.Remove(key));
-
-        public void Clear() => Change(_values.Clear);
-
         T Get<T>(string key, T defaultValue)
         {
             lock (_values)
@@ -59,17 +53,12 @@ namespace Plugin.Settings
 
         bool Set<T>(string key, T value)
         {
-            Change(() => _values[key] = JsonSerializer.SerializeToElement(value));
-            return true;
-        }
-
-        void Change(Action change)
-        {
             lock (_values)
             {
-                change();
+                _values[key] = JsonSerializer.SerializeToElement(value);
                 File.WriteAllText(FilePath, JsonSerializer.Serialize(_values));
             }
+            return true;
         }
     }
 }
