@@ -12,8 +12,7 @@ namespace GARDANIA.RegoCheck.Tests
     {
         static string Search(Phone phone, string plate)
         {
-            phone.Send("type edtPlateSearch " + plate);
-            var screen = phone.Send("tap searchButton");
+            var screen = Phones.Search(phone, plate);
             Assert.Contains($"[plateNumberEntry] EditText \"{plate}\"", screen);
             return screen;
         }

@@ -29,6 +29,13 @@ namespace GARDANIA.RegoCheck.Tests
             return phone;
         }
 
+        /// <summary>Types a plate into the Search section and searches it; returns the screen that follows.</summary>
+        public static string Search(Phone phone, string plate)
+        {
+            phone.Send("type edtPlateSearch " + plate);
+            return phone.Send("tap searchButton");
+        }
+
         /// <summary>Puts a file into the data folder that the running stand-in service serves (null content:
         /// takes it away), for one test.</summary>
         public static IDisposable Serve(string fileName, string content)

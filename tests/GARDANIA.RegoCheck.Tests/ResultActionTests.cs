@@ -14,12 +14,6 @@ namespace GARDANIA.RegoCheck.Tests
         const string Newer = "{\"Android\":{\"Major\":10,\"Minor\":1,\"Build\":0}}";
         const string Same = "{\"Android\":{\"Major\":10,\"Minor\":0,\"Build\":0}}";
 
-        static string Search(Phone phone, string plate)
-        {
-            phone.Send("type edtPlateSearch " + plate);
-            return phone.Send("tap searchButton");
-        }
-
         /// <summary>A registered car expiring the given number of days from today.</summary>
         static string Record(string plate, int days) =>
             "<Record><TransportRegistration><PlateNo><PlateNo>" + plate + "</PlateNo></PlateNo>"
@@ -32,7 +26,7 @@ namespace GARDANIA.RegoCheck.Tests
         public void AddReminderAsksForTheCalendarThenStoresTheEventAndOpensIt()
         {
             using var phone = Phones.Ready();
-            Assert.DoesNotContain("(disabled)", Search(phone, "123ABC"));
+            Assert.DoesNotContain("(disabled)", Phones.Search(phone, "123ABC"));
 
             Assert.Contains("permission: Allow QLD Rego Check to access your calendar?", phone.Send("tap searchResultAddReminderButton"));
             Assert.Contains("toast: Event cannot be added without Calendar permission.", phone.Send("tap \"Deny\""));
@@ -49,16 +43,16 @@ namespace GARDANIA.RegoCheck.Tests
             Assert.Contains("sent: android.intent.action.VIEW content://com.android.calendar/events/2", again);
 
             phone.Send("back");
-            Assert.Contains("[searchResultAddReminderButton] Button \"Add reminder\" (disabled)", Search(phone, "OLD123"));
+            Assert.Contains("[searchResultAddReminderButton] Button \"Add reminder\" (disabled)", Phones.Search(phone, "OLD123"));
         }
 
         [Fact]
         public void InspectionReminderShowsOnlyWithAProgrammedInspectionAndFallsSevenDaysBefore()
         {
             using var phone = Phones.Ready();
-            Assert.DoesNotContain("addcoireminderbutton", Search(phone, "123ABC"));
+            Assert.DoesNotContain("addcoireminderbutton", Phones.Search(phone, "123ABC"));
             phone.Send("back");
-            Search(phone, "HV456");
+            Phones.Search(phone, "HV456");
             phone.Send("tap addcoireminderbutton");
             Assert.Contains("sent: android.intent.action.VIEW content://com.android.calendar/events/1", phone.Send("tap \"Allow\""));
             var calendar = phone.Send("calendar");
@@ -71,22 +65,22 @@ namespace GARDANIA.RegoCheck.Tests
         {
             using var data = Phones.Serve("renew-test.xml", "<Records>" + Record("SOON1", 30) + Record("LATER1", 56) + Record("GONE1", -61) + "</Records>");
             using var phone = Phones.Ready();
-            Assert.Contains("[renewNowButton] Button \"Renew Now\"", Search(phone, "SOON1"));
+            Assert.Contains("[renewNowButton] Button \"Renew Now\"", Phones.Search(phone, "SOON1"));
             Assert.Contains("sent: android.intent.action.VIEW https://payments.example/renewregistration/public/Welcome.xhtml?utm_medium=app",
                 phone.Send("tap renewNowButton"));
             phone.Send("back");
-            Assert.DoesNotContain("renewNowButton", Search(phone, "LATER1"));
+            Assert.DoesNotContain("renewNowButton", Phones.Search(phone, "LATER1"));
             phone.Send("back");
-            Assert.Contains("[renewNowButton] Button \"Renew Now\"", Search(phone, "GONE1"));
+            Assert.Contains("[renewNowButton] Button \"Renew Now\"", Phones.Search(phone, "GONE1"));
         }
 
         [Fact]
         public void LamRulesShowForALearnerApprovedMotorcycleAndOpenTheRulesPage()
         {
             using var phone = Phones.Ready();
-            Assert.DoesNotContain("viewLAMRulesButton", Search(phone, "123ABC"));
+            Assert.DoesNotContain("viewLAMRulesButton", Phones.Search(phone, "123ABC"));
             phone.Send("back");
-            Search(phone, "LAM12");
+            Phones.Search(phone, "LAM12");
             Assert.Contains("sent: android.intent.action.VIEW " + URLS.LAM_RULES_URL, phone.Send("tap viewLAMRulesButton"));
         }
 
@@ -123,7 +117,7 @@ namespace GARDANIA.RegoCheck.Tests
             using var data = Phones.Serve("appversion.txt", version);
             using var phone = Phones.Ready();
             Assert.DoesNotContain("Update available", phone.Screen());
-            Assert.Contains("activity SearchResultView", Search(phone, "123ABC"));
+            Assert.Contains("activity SearchResultView", Phones.Search(phone, "123ABC"));
         }
 
         [Fact]
