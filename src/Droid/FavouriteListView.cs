@@ -3,10 +3,10 @@ using static GARDANIA.RegoCheck.Common.Constants;
 namespace GARDANIA.RegoCheck.Droid
 {
     /// <summary>
-    /// Fragment listing saved favourites. It works as the search history screen does, with its
+    /// Fragment listing saved favourites. It shares the search history screen's body, with its
     /// own layout and dialog texts.
     /// </summary>
-    public class FavouriteListView : SearchHistoryListView
+    public class FavouriteListView : BaseSearchListView
     {
         protected override int LayoutId => Resource.Layout.FavouritesListView;
         protected override string ConfirmDeleteTitle => CommonLabelsAndMessages.CONFIRM_DELETE_FAVOURITES_TITLE;

@@ -61,6 +61,11 @@ namespace GARDANIA.RegoCheck.Tests
                 phone.Send("back");
             }
 
+            // The two list sections are told apart by their fragment types.
+            Open(phone, 4);
+            Assert.Contains("[toolbar] Toolbar \"Search History\"", Open(phone, 3));
+            Assert.Contains("[toolbar] Toolbar \"Favourites\"", Open(phone, 4));
+
             Open(phone, 2);
             phone.Send("type edtPlateSearch ABC");
             Assert.Contains("[edtPlateSearch] AutoComplete \"ABC\"", Open(phone, 2));
