@@ -70,8 +70,13 @@ namespace ModernHttpClient
     {
         protected override async Task<HttpResponseMessage> SendAsync(HttpRequestMessage request, CancellationToken cancellationToken)
         {
+            // The app's await goes on only once the body has come, so the work lasts until then.
             using (Android.OS.PendingWork.Begin())
-                return await base.SendAsync(request, cancellationToken);
+            {
+                var response = await base.SendAsync(request, cancellationToken);
+                await response.Content.LoadIntoBufferAsync();
+                return response;
+            }
         }
     }
 }
