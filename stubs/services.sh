@@ -15,6 +15,8 @@ fi
 
 tmp="$(mktemp -d)"
 cp -R "${REGISTRY_DATA:-$service/data}" "$tmp/data"
+# The port file exists before the service starts, so that reading it cannot come first.
+: >"$tmp/port"
 dotnet "$service/bin/Release/net10.0/RegistryService.dll" "$tmp/data" "$tmp/ca.pem" >"$tmp/port" &
 pid=$!
 trap 'kill $pid 2>/dev/null || true; wait $pid 2>/dev/null || true; rm -rf "$tmp"' EXIT
