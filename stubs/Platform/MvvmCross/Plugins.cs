@@ -71,10 +71,12 @@ namespace ModernHttpClient
         protected override async Task<HttpResponseMessage> SendAsync(HttpRequestMessage request, CancellationToken cancellationToken)
         {
             // The app's await goes on only once the body has come, so the work lasts until then.
+            // Off the UI thread, as a native client is: a handler ending on the UI thread would
+            // send HttpClient's own continuation to the thread pool, out of the device's sight.
             using (Android.OS.PendingWork.Begin())
             {
-                var response = await base.SendAsync(request, cancellationToken);
-                await response.Content.LoadIntoBufferAsync();
+                var response = await base.SendAsync(request, cancellationToken).ConfigureAwait(false);
+                await response.Content.LoadIntoBufferAsync().ConfigureAwait(false);
                 return response;
             }
         }
