@@ -18,7 +18,7 @@ namespace GARDANIA.RegoCheck
     }
 
     /// <summary>
-    /// Version triple compared by a weighted score.
+    /// Version triple compared part by part: major, then minor, then build.
     /// </summary>
     public class Version
     {
@@ -30,39 +30,39 @@ namespace GARDANIA.RegoCheck
         public int Build { get; set; }
 
         /// <summary>
-        /// The score is Major*100 + Minor*10 + Build, so 1.2.3 scores 123 and 10.0.0 scores 1000.
+        /// Major decides first, then Minor, then Build, so 9.11.0 is older than 10.0.0.
         /// </summary>
         public static bool operator >= (Version c1, Version c2)
         {
             // Both operands must be non-null; a null throws on member access.
-            double left = c1.Major * 100 + c1.Minor * 10 + c1.Build;
-            double right = c2.Major * 100 + c2.Minor * 10 + c2.Build;
+            var left = (c1.Major, c1.Minor, c1.Build);
+            var right = (c2.Major, c2.Minor, c2.Build);
 
-            return left >= right;
+            return left.CompareTo(right) >= 0;
         }
 
         public static bool operator <= (Version c1, Version c2)
         {
-            double left = c1.Major * 100 + c1.Minor * 10 + c1.Build;
-            double right = c2.Major * 100 + c2.Minor * 10 + c2.Build;
+            var left = (c1.Major, c1.Minor, c1.Build);
+            var right = (c2.Major, c2.Minor, c2.Build);
 
-            return left <= right;
+            return left.CompareTo(right) <= 0;
         }
 
         public static bool operator > (Version c1, Version c2)
         {
-            double left = c1.Major * 100 + c1.Minor * 10 + c1.Build;
-            double right = c2.Major * 100 + c2.Minor * 10 + c2.Build;
+            var left = (c1.Major, c1.Minor, c1.Build);
+            var right = (c2.Major, c2.Minor, c2.Build);
 
-            return left > right;
+            return left.CompareTo(right) > 0;
         }
 
         public static bool operator < (Version c1, Version c2)
         {
-            double left = c1.Major * 100 + c1.Minor * 10 + c1.Build;
-            double right = c2.Major * 100 + c2.Minor * 10 + c2.Build;
+            var left = (c1.Major, c1.Minor, c1.Build);
+            var right = (c2.Major, c2.Minor, c2.Build);
 
-            return left < right;
+            return left.CompareTo(right) < 0;
         }
 
     }

@@ -146,6 +146,7 @@ namespace GARDANIA.RegoCheck.Tests
         [Theory]
         [InlineData(Newer, App.VersionStatus.RequiresUpdate, false)]
         [InlineData(Same, App.VersionStatus.Ok, true)]
+        [InlineData("{\"Android\":{\"Major\":9,\"Minor\":11,\"Build\":0}}", App.VersionStatus.Ok, true)]
         [InlineData(null, App.VersionStatus.Unknown, true)]
         public async Task VersionStatusFollowsThePublishedVersion(string version, App.VersionStatus status, bool canSearch)
         {
