@@ -420,10 +420,10 @@ namespace GARDANIA.RegoCheck.Common
         /// <returns></returns>
         private int GetNOMOnthsBetweenTwoDates(DateTime d1, DateTime d2)
         {
-            // Only the Months component of the comparison is used.
+            // Whole years count as twelve months each, so 13 months apart gives 13.
             var dtResult = DateTimeSpan.CompareDates(d1, d2);
 
-            return dtResult.Months;
+            return dtResult.Years * 12 + dtResult.Months;
         }
 
         /// <summary>
@@ -468,14 +468,13 @@ namespace GARDANIA.RegoCheck.Common
 				}
 				else //COI
 				{
-					// With a COI, registration expiring after the COI/EOT date only qualifies
-					// inside the five-week window, and only while the EOT date is later than
-					// expiry.
+					// With a COI, registration expiring after the COI/EOT date qualifies inside
+					// the five-week window.
 					if (isD1gtD2(doe, coieotdt))
 					{ //Not Expired
 
-						if (isD1gtD2(doe, curdt) && isD1gtD2(coieotdt, doe))
-						{  // # not same date and time expiry date greater than Current Time & EOT Expiry Date > Expiry dateEOT
+						if (isD1gtD2(doe, curdt) && isD1gtD2(doe, coieotdt))
+						{  // # not same date and time expiry date greater than Current Time & Expiry date > EOT Expiry Date
 							if (GetNOWeeksBetweenTwoDates(curdt, doe) < 5)
 								return true;
 						}
@@ -600,9 +599,9 @@ namespace GARDANIA.RegoCheck.Common
                         // The returned task is not awaited, but the insert has already run
                         // synchronously under the lock.
                         favRepo.Add(fav);
-
-                        _isFavourite = true;
                     }
+
+                    _isFavourite = true;
                 }
                 else
                 {

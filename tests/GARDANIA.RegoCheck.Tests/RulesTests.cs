@@ -14,7 +14,8 @@ namespace GARDANIA.RegoCheck.Tests
         [InlineData(40, null, false)]     // five weeks or more away
         [InlineData(-60, null, true)]     // expired under three months ago
         [InlineData(-130, null, false)]   // expired over three months ago
-        [InlineData(30, 10, false)]       // registration outlasts the inspection
+        [InlineData(-400, null, false)]   // expired over a year ago
+        [InlineData(30, 10, true)]        // registration outlasts the inspection, due within five weeks
         [InlineData(30, 30, false)]       // both fall on the same date within five weeks
         [InlineData(30, 90, true)]        // inspection later, registration due within five weeks
         [InlineData(60, 90, false)]       // inspection later, registration not yet due
