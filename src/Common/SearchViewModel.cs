@@ -190,11 +190,10 @@ namespace GARDANIA.RegoCheck.Common
                 }
             }
 
-            // This setter assigns the property to itself, so any write recurses until the stack
-            // overflows. Bindings must stay one-way.
+            // The value is worked out from the fields, so a write only asks bindings to read it again.
             set 
             {
-                SearchResultsExistPlate = value;
+                this.RaisePropertyChanged("SearchResultsExistPlate");
             }
         }
         public string ValidationMessage
@@ -239,7 +238,7 @@ namespace GARDANIA.RegoCheck.Common
 
             set
             {
-                SearchResultsExistVIN = value;
+                this.RaisePropertyChanged("SearchResultsExistVIN");
             }
         }
 
@@ -247,9 +246,8 @@ namespace GARDANIA.RegoCheck.Common
         {
             get
             {
-                // A null field does not equal "". When one side is null and the other empty, the
-                // button stays enabled.
-                if (Plate == "" && VIN == "")
+                // A null field counts as empty.
+                if (string.IsNullOrEmpty(Plate) && string.IsNullOrEmpty(VIN))
                 {
                     return false;
                 }
@@ -259,7 +257,7 @@ namespace GARDANIA.RegoCheck.Common
 
             set
             {
-                SearchButtonState = value;
+                this.RaisePropertyChanged("SearchButtonState");
             }
         }
         public string VIN
@@ -348,11 +346,12 @@ namespace GARDANIA.RegoCheck.Common
             {
                 IEnumerable<SearchTerm> searches;
                 // The mode follows whichever field is non-empty, and the prefix match ignores
-                // case. At most 20 of the newest matches are shown.
+                // case; a null term matches like an empty one. At most 20 of the newest matches are
+                // shown.
                 if (SearchBy == SearchByOption.ByVIN)
-                    searches = Repository.Find(term => term.VIN!=null && term.VIN.StartsWith(Term, StringComparison.CurrentCultureIgnoreCase)).OrderByDescending(term => term.SearchedDate).Take(20);
+                    searches = Repository.Find(term => term.VIN!=null && term.VIN.StartsWith(Term ?? string.Empty, StringComparison.CurrentCultureIgnoreCase)).OrderByDescending(term => term.SearchedDate).Take(20);
                 else
-                    searches = Repository.Find(term => term.Plate != null && term.Plate.StartsWith(Term, StringComparison.CurrentCultureIgnoreCase)).OrderByDescending(term => term.SearchedDate).Take(20);
+                    searches = Repository.Find(term => term.Plate != null && term.Plate.StartsWith(Term ?? string.Empty, StringComparison.CurrentCultureIgnoreCase)).OrderByDescending(term => term.SearchedDate).Take(20);
                 var searchModels = new List<SearchViewModel>();
                 foreach (var search in searches)
                 {

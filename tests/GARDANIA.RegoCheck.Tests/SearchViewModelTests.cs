@@ -27,11 +27,12 @@ namespace GARDANIA.RegoCheck.Tests
             var repository = AppData.Fresh<SearchTerm>();
             repository.Add(new SearchTerm { Plate = "ABC123", SearchedDate = DateTime.Now.AddDays(-2) }).Wait();
             repository.Add(new SearchTerm { Plate = "ABD999", SearchedDate = DateTime.Now.AddDays(-1) }).Wait();
-            repository.Add(new SearchTerm { Plate = "XAB111", SearchedDate = DateTime.Now }).Wait();
+            repository.Add(new SearchTerm { Plate = "XAB111", VIN = "VIN111", SearchedDate = DateTime.Now }).Wait();
 
             var rows = new SearchViewModel { Plate = "ab" }.SearchSuggestions.Select(row => row.Term).ToList();
             Assert.Equal(new[] { "ABD999", "ABC123", Constants.CommonLabelsAndMessages.VIEW_SEARCH_HISTORY }, rows);
             Assert.Empty(new SearchViewModel { Plate = "q" }.SearchSuggestions);
+            Assert.Equal(new[] { "XAB111", Constants.CommonLabelsAndMessages.VIEW_SEARCH_HISTORY }, new SearchViewModel().SearchSuggestions.Select(row => row.Term));
         }
 
         [Fact]
