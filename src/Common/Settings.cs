@@ -24,8 +24,8 @@ namespace GARDANIA.RegoCheck.Common
         private const string ReminderLeadtimeKey = "ReminderLeadtimeKey_key";
         private const string ReminderTimeKey = "ReminderTimeKey_key";
 
-        private const string COIReminderLeadtimeKey = "ReminderLeadtimeKey_key";
-        private const string COIReminderTimeKey = "ReminderTimeKey_key";
+        private const string COIReminderLeadtimeKey = "COIReminderLeadtimeKey_key";
+        private const string COIReminderTimeKey = "COIReminderTimeKey_key";
 
         private const string AcceptedTermsKey = "AcceptedTermsKey_Key";
 
@@ -58,11 +58,11 @@ namespace GARDANIA.RegoCheck.Common
         {
             get
             {
-                return AppSettings.GetValueOrDefault(ReminderLeadtimeKey, COIReminderLeadtimeDefault);
+                return AppSettings.GetValueOrDefault(COIReminderLeadtimeKey, COIReminderLeadtimeDefault);
             }
             set
             {
-                AppSettings.AddOrUpdateValue(ReminderLeadtimeKey, value);
+                AppSettings.AddOrUpdateValue(COIReminderLeadtimeKey, value);
             }
         }
 
@@ -99,11 +99,11 @@ namespace GARDANIA.RegoCheck.Common
         {
             get
             {
-                return AppSettings.GetValueOrDefault(ReminderTimeKey, COIReminderTimeDefault);
+                return AppSettings.GetValueOrDefault(COIReminderTimeKey, COIReminderTimeDefault);
             }
             set
             {
-                AppSettings.AddOrUpdateValue(ReminderTimeKey, value);
+                AppSettings.AddOrUpdateValue(COIReminderTimeKey, value);
             }
         }
     }
