@@ -360,7 +360,7 @@ namespace GARDANIA.RegoCheck.Droid
         #region Calendar
         /// <summary>
         /// Inserts an event into calendar 1 at the given hour on the expiry date, then adds a
-        /// reminder remDays before it. Returns the new event's URI.
+        /// reminder remDays before it. Returns the new event's URI, ending in "/0" when none was made.
         /// </summary>
         private Android.Net.Uri CreateCalendarEventWithReminder(DateTime date, int hour, string title, string description, int remDays)
         {
@@ -385,8 +385,11 @@ namespace GARDANIA.RegoCheck.Droid
             Android.Net.Uri uri = ContentResolver.Insert(CalendarContract.Events.ContentUri, counterValues);
             Console.WriteLine("Uri for new event: {0}", uri);
 
+            // A failed insert gives null.
+            if (uri == null)
+                return Android.Net.Uri.Parse(CalendarContract.Events.ContentUri + "/0");
+
             // LastPathSegment holds the new event's row ID, which the reminder row must reference.
-            // A null URI from a failed insert throws here.
             long eventId = long.Parse(uri.LastPathSegment);
 
             ContentValues reminders = new ContentValues();
