@@ -89,9 +89,10 @@ namespace GARDANIA.RegoCheck
                             phase = Phase.Days;
                             current = current.AddMonths(months);
                             // Restores the start day only when the landing month has that many
-                            // days, e.g. a Jan 31 start lands back on the 31st rather than a
-                            // clamped 28th.
-                            if (current.Day < officialDay && officialDay <= DateTime.DaysInMonth(current.Year, current.Month))
+                            // days and the end is not passed, e.g. a Jan 31 start lands back on the
+                            // 31st rather than a clamped 28th.
+                            if (current.Day < officialDay && officialDay <= DateTime.DaysInMonth(current.Year, current.Month)
+                                && current.AddDays(officialDay - current.Day) <= date2)
                                 current = current.AddDays(officialDay - current.Day);
                         }
                         else

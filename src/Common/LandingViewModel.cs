@@ -122,6 +122,7 @@ namespace GARDANIA.RegoCheck.Common
             _regoCheckAction = null;
             _onlineServicesAction = null;
             _showTermsAndConditionsAction = null;
+            _viewTermsOfUseAction = null;
         }
 
         public override void IsVisible(bool isVisible)

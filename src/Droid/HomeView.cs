@@ -63,6 +63,7 @@ namespace GARDANIA.RegoCheck.Droid
             if (_toolBar != null)
             {
                 _toolBar.SetOnClickListener(null);
+                _toolBar.SetOnMenuItemClickListener(null);
                 _toolBar.Menu.Clear();
             }
 

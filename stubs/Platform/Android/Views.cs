@@ -126,6 +126,9 @@ namespace Android.Views
 
         public MotionEventActions Action { get; }
         public float RawX { get; }
+
+        /// <summary>X within the view; views fill the screen from its left edge, so it is the screen X.</summary>
+        public float GetX() => RawX;
     }
 
     public class View : Java.Lang.Object
@@ -175,6 +178,8 @@ namespace Android.Views
         public string ContentDescription { get; set; }
 
         public int Right => ScreenWidth;
+
+        public int Width => ScreenWidth;
 
         public bool RequestFocus()
         {
