@@ -15,7 +15,7 @@ namespace GARDANIA.RegoCheck
 
         public string AppName { get; set; }
 
-        public string Platefomr { get; set; }
+        public string Platform { get; set; }
 
         public string Title { get; set; }
         public string MessageBody { get; set; }

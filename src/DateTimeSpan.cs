@@ -62,7 +62,7 @@ namespace GARDANIA.RegoCheck
             Phase phase = Phase.Years;
             DateTimeSpan span = new DateTimeSpan();
             // Start day kept so a month step clamped to a shorter month can be moved back to it.
-            int officialDay = current.Day;
+            int startDay = current.Day;
 
             while (phase != Phase.Done)
             {
@@ -91,9 +91,9 @@ namespace GARDANIA.RegoCheck
                             // Restores the start day only when the landing month has that many
                             // days and the end is not passed, e.g. a Jan 31 start lands back on the
                             // 31st rather than a clamped 28th.
-                            if (current.Day < officialDay && officialDay <= DateTime.DaysInMonth(current.Year, current.Month)
-                                && current.AddDays(officialDay - current.Day) <= date2)
-                                current = current.AddDays(officialDay - current.Day);
+                            if (current.Day < startDay && startDay <= DateTime.DaysInMonth(current.Year, current.Month)
+                                && current.AddDays(startDay - current.Day) <= date2)
+                                current = current.AddDays(startDay - current.Day);
                         }
                         else
                         {

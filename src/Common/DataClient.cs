@@ -212,7 +212,7 @@ namespace GARDANIA.RegoCheck.Common
 
                     TempSearchResult.VINSINHINLabel = "VIN";
 
-                    var thisOne = "";
+                    var inspectionType = "";
 
                     if (response.MotorVehicle.VehicleInspectionCertificate != null && response.MotorVehicle.VehicleInspectionCertificate.Length > 0)
                     {
@@ -224,13 +224,13 @@ namespace GARDANIA.RegoCheck.Common
                         var COIResponse = response.MotorVehicle.VehicleInspectionCertificate[response.MotorVehicle.VehicleInspectionCertificate.GetUpperBound(0)];
                         if (COIResponse != null)
                         {
-                            thisOne = COIResponse.VehicleInspectionType.Code.ToString();
+                            inspectionType = COIResponse.VehicleInspectionType.Code.ToString();
                         }
                     }
 
                     // A certificate is reported only when it is a PROGRAMMED_INSPECTION and has an
                     // expiry set. An unset DateTime has Year 1, which fails the check.
-                    if (TempSearchResult.COIEOTExpiry.Year > 2 && thisOne == "PROGRAMMED_INSPECTION")
+                    if (TempSearchResult.COIEOTExpiry.Year > 2 && inspectionType == "PROGRAMMED_INSPECTION")
                     {
                         TempSearchResult.hasCOI = true;
                     }
@@ -284,7 +284,7 @@ namespace GARDANIA.RegoCheck.Common
 
                     TempSearchResult.VINSINHINLabel = "VIN";
                     
-                    var thisOne = "";
+                    var inspectionType = "";
 
                     if (response.Trailer.VehicleInspectionCertificate != null && response.Trailer.VehicleInspectionCertificate.Length > 0)
                     {
@@ -294,11 +294,11 @@ namespace GARDANIA.RegoCheck.Common
                         var COIResponse = response.Trailer.VehicleInspectionCertificate[response.Trailer.VehicleInspectionCertificate.GetUpperBound(0)];
                         if (COIResponse != null)
                         {
-                            thisOne = COIResponse.VehicleInspectionType.Code.ToString();
+                            inspectionType = COIResponse.VehicleInspectionType.Code.ToString();
                         }
                     }
 
-                    if (TempSearchResult.COIEOTExpiry.Year > 2 && thisOne == "PROGRAMMED_INSPECTION")
+                    if (TempSearchResult.COIEOTExpiry.Year > 2 && inspectionType == "PROGRAMMED_INSPECTION")
                     {
                         TempSearchResult.hasCOI = true;
                        

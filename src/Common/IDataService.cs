@@ -20,7 +20,7 @@ namespace GARDANIA.RegoCheck.Common
         /// <summary>
         /// Takes a delegate, not an expression, so filtering may run in memory after loading rows.
         /// </summary>
-        Task<IEnumerable<T>> FindAsync(System.Func<T, bool> predicatepredicate);
+        Task<IEnumerable<T>> FindAsync(System.Func<T, bool> predicate);
 
         Task<T> Get(System.Func<T, bool> identifier);
 

@@ -534,13 +534,13 @@ namespace GARDANIA.RegoCheck.Common
                 // on day 20 with the defaults (4 days, hour 13) gives day 16 at 13:00.
                 var leadTime = Settings.ReminderLeadTime * -1;
 
-                var values = DateOfExpiry.AddDays(leadTime);
+                var reminderDate = DateOfExpiry.AddDays(leadTime);
 
                 // The settings hour must be 0–23, otherwise this constructor throws.
-                values = new DateTime(values.Year, values.Month, values.Day,
+                reminderDate = new DateTime(reminderDate.Year, reminderDate.Month, reminderDate.Day,
                     Settings.ReminderTime, 0, 0);
 
-                return values;
+                return reminderDate;
             }
         }
 
@@ -550,12 +550,12 @@ namespace GARDANIA.RegoCheck.Common
             {
                 var leadTime = Settings.COIReminderLeadTime * -1;
 
-                var values = COIDateOfExpiry.AddDays(leadTime);
+                var reminderDate = COIDateOfExpiry.AddDays(leadTime);
 
-                values = new DateTime(values.Year, values.Month, values.Day,
+                reminderDate = new DateTime(reminderDate.Year, reminderDate.Month, reminderDate.Day,
                     Settings.COIReminderTime, 0, 0);
 
-                return values;
+                return reminderDate;
             }
         }
 

@@ -23,7 +23,7 @@ namespace GARDANIA.RegoCheck.Common
         Action _searchAction;
         Action _viewSearchHistoryAction;
         Action _upgradeAction;
-        Action<SearchViewModel> _viewSearchHistoryAction2;
+        Action<SearchViewModel> _viewSearchHistoryWithSearchModelAction;
         Action<SearchViewModel> _deleteItemAction;
         Action _showTermsAndConditionsAction;
         private string _validationMessage;
@@ -305,7 +305,7 @@ namespace GARDANIA.RegoCheck.Common
         public IMvxCommand GetSearchHistoryCommand =>
             new MvxCommand<SearchViewModel>(param =>
             {
-                _viewSearchHistoryAction2?.Invoke(param);
+                _viewSearchHistoryWithSearchModelAction?.Invoke(param);
             }, sender => true);
 
         public SearchViewModel SelectedSearch {
@@ -656,7 +656,7 @@ namespace GARDANIA.RegoCheck.Common
 
         public void RegisterViewSearchHistoryActionWithSearchModel(Action<SearchViewModel> action)
         {
-            _viewSearchHistoryAction2 = action;
+            _viewSearchHistoryWithSearchModelAction = action;
         }
 
         /// <summary>

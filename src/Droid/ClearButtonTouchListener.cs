@@ -23,7 +23,7 @@ namespace GARDANIA.RegoCheck.Droid
                 var edtItem = v as MvxAppCompatAutoCompleteTextView;
                 // v must be an MvxAppCompatAutoCompleteTextView. When there is no icon or the
                 // touch misses it, false is returned and editing proceeds normally.
-                if(edtItem.GetCompoundDrawables()[DRAWABLE_RIGHT] is Drawable bounds && e.GetX() >= (edtItem.Width - bounds.Bounds.Width()))
+                if(edtItem.GetCompoundDrawables()[DRAWABLE_RIGHT] is Drawable clearIcon && e.GetX() >= (edtItem.Width - clearIcon.Bounds.Width()))
                 {
                     edtItem.Text = string.Empty;
                     return true;

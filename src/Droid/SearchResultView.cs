@@ -188,9 +188,9 @@ namespace GARDANIA.RegoCheck.Droid
             if (cancelButton != null)
                 cancelButton.PaintFlags |= PaintFlags.UnderlineText;
 
-            var addReportButton = FindViewById<Button>(Resource.Id.searchResultAddReminderButton);
-            if (addReportButton != null)
-                addReportButton.PaintFlags |= PaintFlags.UnderlineText;
+            var addReminderButton = FindViewById<Button>(Resource.Id.searchResultAddReminderButton);
+            if (addReminderButton != null)
+                addReminderButton.PaintFlags |= PaintFlags.UnderlineText;
 
             var viewLAMRules = FindViewById<Button>(Resource.Id.viewLAMRulesButton);
             if (viewLAMRules != null)
@@ -364,25 +364,25 @@ namespace GARDANIA.RegoCheck.Droid
         /// </summary>
         private Android.Net.Uri CreateCalendarEventWithReminder(DateTime date, int hour, string title, string description, int remDays)
         {
-            ContentValues counterValues = new ContentValues();
+            ContentValues eventValues = new ContentValues();
 
-            counterValues.Put("calendar_id", 1);
-            counterValues.Put("title", title);
-            counterValues.Put("description", description);
+            eventValues.Put("calendar_id", 1);
+            eventValues.Put("title", title);
+            eventValues.Put("description", description);
 
             // The ticks are re-tagged as UTC without conversion, so Year, Month and Day are read
             // exactly as stored in date.
             var dtShort = new DateTime(date.Ticks, DateTimeKind.Utc);
-            counterValues.Put("dtstart", GetDateTimeMS(dtShort.Year, dtShort.Month, dtShort.Day, hour, 0));
+            eventValues.Put("dtstart", GetDateTimeMS(dtShort.Year, dtShort.Month, dtShort.Day, hour, 0));
             // The event runs ten minutes, for example 9:00 to 9:10 when hour is 9.
-            counterValues.Put("dtend", GetDateTimeMS(dtShort.Year, dtShort.Month, dtShort.Day, hour, 10));
+            eventValues.Put("dtend", GetDateTimeMS(dtShort.Year, dtShort.Month, dtShort.Day, hour, 10));
             Console.WriteLine("GetDateTime: {0}", GetDateTimeMS(dtShort.Year, dtShort.Month, dtShort.Day, hour, 0));
             Console.WriteLine("GetDateTime plus 10: {0}", GetDateTimeMS(dtShort.Year, dtShort.Month, dtShort.Day, hour, 10));
-            counterValues.Put("eventTimezone", Java.Util.TimeZone.Default.ID);
-            counterValues.Put("eventEndTimezone", Java.Util.TimeZone.Default.ID);
+            eventValues.Put("eventTimezone", Java.Util.TimeZone.Default.ID);
+            eventValues.Put("eventEndTimezone", Java.Util.TimeZone.Default.ID);
             Console.WriteLine("TimeZoneID: {0}", Java.Util.TimeZone.Default.ID);
 
-            Android.Net.Uri uri = ContentResolver.Insert(CalendarContract.Events.ContentUri, counterValues);
+            Android.Net.Uri uri = ContentResolver.Insert(CalendarContract.Events.ContentUri, eventValues);
             Console.WriteLine("Uri for new event: {0}", uri);
 
             // A failed insert gives null.

@@ -37,7 +37,7 @@ namespace GARDANIA.RegoCheck.Droid
         /// Request code for the terms screen launched from this view; checked in OnActivityResult.
         /// </summary>
         public static int REQCODE_TERM = 123;
-        private Drawable _plateSearchX;
+        private Drawable _clearIcon;
         private MvxAppCompatAutoCompleteTextView _plateSearch;
         private MvxAppCompatAutoCompleteTextView _vinSearch;
         /// <summary>
@@ -59,7 +59,7 @@ namespace GARDANIA.RegoCheck.Droid
 
             _plateSearch = view.FindViewById<MvxAppCompatAutoCompleteTextView>(Resource.Id.edtPlateSearch);
             // One drawable instance serves as the clear icon for both fields.
-            _plateSearchX = Resources.GetDrawable(Resource.Drawable.x_markink);
+            _clearIcon = Resources.GetDrawable(Resource.Drawable.x_markink);
 
             _vinSearch = view.FindViewById<MvxAppCompatAutoCompleteTextView>(Resource.Id.edtVinSearch);
 
@@ -155,8 +155,8 @@ namespace GARDANIA.RegoCheck.Droid
             if (!string.IsNullOrEmpty(obj.Text))
             {
                 // SetCompoundDrawables draws nothing unless the drawable has bounds.
-                _plateSearchX.SetBounds(0, 0, _plateSearchX.IntrinsicWidth, _plateSearchX.IntrinsicHeight);
-                obj.SetCompoundDrawables(null, null, _plateSearchX, null);
+                _clearIcon.SetBounds(0, 0, _clearIcon.IntrinsicWidth, _clearIcon.IntrinsicHeight);
+                obj.SetCompoundDrawables(null, null, _clearIcon, null);
                 if (isVin)
                 {
                     _plateSearch.Text = string.Empty;
