@@ -230,7 +230,7 @@ namespace GARDANIA.RegoCheck.Common
 
                     // A certificate is reported only when it is a PROGRAMMED_INSPECTION and has an
                     // expiry set. An unset DateTime has Year 1, which fails the check.
-                    if (TempSearchResult.COIEOTExpiry.Year > 2 && inspectionType == "PROGRAMMED_INSPECTION")
+                    if (TempSearchResult.COIEOTExpiry.Year > 2 && inspectionType == Constants.COI_CERTIFICATE_TYPE)
                     {
                         TempSearchResult.hasCOI = true;
                     }
@@ -298,7 +298,7 @@ namespace GARDANIA.RegoCheck.Common
                         }
                     }
 
-                    if (TempSearchResult.COIEOTExpiry.Year > 2 && inspectionType == "PROGRAMMED_INSPECTION")
+                    if (TempSearchResult.COIEOTExpiry.Year > 2 && inspectionType == Constants.COI_CERTIFICATE_TYPE)
                     {
                         TempSearchResult.hasCOI = true;
                        

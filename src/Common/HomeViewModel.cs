@@ -38,10 +38,10 @@ namespace GARDANIA.RegoCheck.Common
             // unchanged.
             menuItems = new List<MenuViewModel>
             {
-                new MenuViewModel() { Section = Section.Home, Title = "Home", ViewModelType = typeof(LandingViewModel), ImageResource = 2130837636},
-                new MenuViewModel() { Section = Section.Search, Title = "Search", ViewModelType = typeof(SearchViewModel), ImageResource = 2130837637},
-                new MenuViewModel() { Section = Section.SearchHistory, Title = "Search History", ViewModelType = typeof(SearchHistoryListViewModel), ImageResource = 2130837635},
-                new MenuViewModel() { Section = Section.Favourites, Title = "Favourites", ViewModelType = typeof(FavouriteListViewModel), ImageResource = 2130837643},
+                new MenuViewModel() { Section = Section.Home, Title = "Home", ViewModelType = typeof(LandingViewModel), ImageResource = Droid.Resource.Drawable.ic_home},
+                new MenuViewModel() { Section = Section.Search, Title = "Search", ViewModelType = typeof(SearchViewModel), ImageResource = Droid.Resource.Drawable.ic_magnify},
+                new MenuViewModel() { Section = Section.SearchHistory, Title = "Search History", ViewModelType = typeof(SearchHistoryListViewModel), ImageResource = Droid.Resource.Drawable.ic_history},
+                new MenuViewModel() { Section = Section.Favourites, Title = "Favourites", ViewModelType = typeof(FavouriteListViewModel), ImageResource = Droid.Resource.Drawable.ic_star_grey},
             };
         }
 

@@ -355,7 +355,7 @@ namespace GARDANIA.RegoCheck.Common
             {
                 // Expiry is shown for every status except "NOT REGISTERED", compared
                 // case-insensitively.
-                return !string.Equals("NOT REGISTERED", Status, StringComparison.OrdinalIgnoreCase);
+                return !string.Equals(Constants.STATUS_NOT_REGISTERED, Status, StringComparison.OrdinalIgnoreCase);
             }
         }
 

@@ -122,11 +122,11 @@ namespace GARDANIA.RegoCheck.Common
                 // history label text.
                 if (_searchTerm.Plate != null)
                 {
-                    if (_searchTerm.Plate.Length > 8 && !
+                    if (_searchTerm.Plate.Length > REGO_LENGTH && !
                         string.Equals(_searchTerm.Plate, CommonLabelsAndMessages.VIEW_SEARCH_HISTORY,
                             StringComparison.InvariantCultureIgnoreCase))
                     {
-                        _searchTerm.Plate = _searchTerm.Plate.Substring(0, 8);
+                        _searchTerm.Plate = _searchTerm.Plate.Substring(0, REGO_LENGTH);
                     }
                     return _searchTerm.Plate.ToUpper();
                 }
@@ -268,11 +268,11 @@ namespace GARDANIA.RegoCheck.Common
                 {
                     // The exemption checks Plate, not VIN. The history row sets both fields to the
                     // label, so neither is cut. A VIN over 17 characters is otherwise cut to 17.
-                    if (_searchTerm.VIN.Length > 17 && ! 
+                    if (_searchTerm.VIN.Length > VIN_LENGTH && ! 
                         string.Equals(_searchTerm.Plate, CommonLabelsAndMessages.VIEW_SEARCH_HISTORY,
                             StringComparison.InvariantCultureIgnoreCase))
                     {
-                        _searchTerm.VIN = _searchTerm.VIN.Substring(0, 17);
+                        _searchTerm.VIN = _searchTerm.VIN.Substring(0, VIN_LENGTH);
                     }
                     return _searchTerm.VIN.ToUpper();
                 }
