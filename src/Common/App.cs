@@ -59,7 +59,7 @@ namespace GARDANIA.RegoCheck.Common
         #region App Version
 
         /// <summary>
-        /// Compared against the published Android version; this scores 1000.
+        /// Compared against the published Android version.
         /// </summary>
         public static Version CurrentVersion = new Version { Major = 10, Minor = 0, Build = 0 };
 
