@@ -408,8 +408,7 @@ namespace GARDANIA.RegoCheck.Common
         private int GetNOWeeksBetweenTwoDates(DateTime d1, DateTime d2)
         {
             // Counts whole weeks, truncated toward zero: 34 days gives 4 and -10 days gives -1.
-            var noOfWeeks = (d2 - d1).Days / 7;
-            return noOfWeeks;
+            return (d2 - d1).Days / 7;
         }
 
         /// <summary>

@@ -495,9 +495,7 @@ namespace GARDANIA.RegoCheck.Common
                 // instead. CanExecute blocks the search while an update is required.
                 if (Settings.AcceptedTerms)
                 {
-                    {
-                        _searchAction?.Invoke();
-                    }
+                    _searchAction?.Invoke();
                 }
                 else
                 {

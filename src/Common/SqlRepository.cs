@@ -87,8 +87,7 @@ namespace GARDANIA.RegoCheck.Common
             {
                 try
                 {
-                    var result = App.SqlConnection.ExecuteScalar<int>(query, props);
-                    return result;
+                    return App.SqlConnection.ExecuteScalar<int>(query, props);
                 }
                 catch (Exception e)
                 {
@@ -111,8 +110,7 @@ namespace GARDANIA.RegoCheck.Common
             {
                 try
                 {
-                    var result = App.SqlConnection.ExecuteScalar<double>(query, props);
-                    return result;
+                    return App.SqlConnection.ExecuteScalar<double>(query, props);
                 }
                 catch (Exception e)
                 {

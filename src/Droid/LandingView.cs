@@ -54,8 +54,7 @@ namespace GARDANIA.RegoCheck.Droid
 	    /// </summary>
 	    public async void CheckAppNotificaiton()
 	    {
-            AppNotificationRunnable aTask = new AppNotificationRunnable(this.Context);
-            aTask.Run();
+            new AppNotificationRunnable(this.Context).Run();
         }
 
         public override void OnViewModelSet ()
@@ -86,8 +85,7 @@ namespace GARDANIA.RegoCheck.Droid
                 this.ViewModel.RegisterShowTermsAndConditionsAction(() =>
                 {
                     var request = new MvxViewModelRequest(typeof(AcceptTermsViewModel), null, null);
-                    var _translator = Mvx.IoCProvider.Resolve<IMvxAndroidViewModelRequestTranslator>();
-                    var intent = _translator.GetIntentFor(request);
+                    var intent = Mvx.IoCProvider.Resolve<IMvxAndroidViewModelRequestTranslator>().GetIntentFor(request);
                     // Overwrites any flags the translator set. A new-task flag would make the
                     // result come back cancelled straight away.
                     intent.SetFlags(ActivityFlags.None);

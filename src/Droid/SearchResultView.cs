@@ -95,10 +95,9 @@ namespace GARDANIA.RegoCheck.Droid
                     // The last argument is the lead time in days, so the alert fires three days
                     // before the event.
                     var uri = CreateCalendarEventWithReminder(ViewModel.DateOfExpiry, Common.Settings.ReminderTime, string.Format(CommonLabelsAndMessages.Reminder_Title_Droid, ViewModel.PlateNumber), string.Format(CommonLabelsAndMessages.Reminder_Description_Droid, ViewModel.Description, ViewModel.PlateNumber), 3);
-                    var uriStr = uri.ToString();
                     // An event URI ending in "/0" is taken to mean the provider did not create a
                     // usable event, so the calendar is not opened on it.
-                    if (uriStr.EndsWith("/0"))
+                    if (uri.ToString().EndsWith("/0"))
                     {
                         AndHUD.Shared.Dismiss(this);
                         AndHUD.Shared.ShowToast(this, "Failed to add an event. Please allow calendar modification for QLD Rego Check by going to permissions area of the app under settings.\n", MaskType.None, TimeSpan.FromSeconds(3), true);
@@ -141,8 +140,7 @@ namespace GARDANIA.RegoCheck.Droid
                 if (status == Plugin.Permissions.Abstractions.PermissionStatus.Granted)
                 {
                     var uri = CreateCalendarEventWithReminder(ViewModel.COIDateOfExpiry, Common.Settings.COIReminderTime, string.Format(CommonLabelsAndMessages.COIReminder_Title, ViewModel.PlateNumber), string.Format(CommonLabelsAndMessages.COIReminder_Description, ViewModel.Description, ViewModel.PlateNumber), 7);
-                    var uriStr = uri.ToString();
-                    if (uriStr.EndsWith("/0"))
+                    if (uri.ToString().EndsWith("/0"))
                     {
                         AndHUD.Shared.Dismiss(this);
                         AndHUD.Shared.ShowToast(this, "Failed to add an event. Please allow calendar modification for QLD Rego Check by going to permissions area of the app under settings.\n.", MaskType.None, TimeSpan.FromSeconds(5), true);

@@ -260,8 +260,7 @@ namespace GARDANIA.RegoCheck.Droid
                 this.ViewModel.RegisterShowTermsAndConditionsAction(() =>
                 {
                     var request = new MvxViewModelRequest(typeof(AcceptTermsViewModel), null, null);
-                    var _translator = Mvx.IoCProvider.Resolve<IMvxAndroidViewModelRequestTranslator>();
-                    var intent = _translator.GetIntentFor(request);
+                    var intent = Mvx.IoCProvider.Resolve<IMvxAndroidViewModelRequestTranslator>().GetIntentFor(request);
                     intent.SetFlags(ActivityFlags.None);
                     StartActivityForResult(intent, REQCODE_TERM);
                 });
@@ -308,11 +307,9 @@ namespace GARDANIA.RegoCheck.Droid
                 // Captured so OnPostExecute can pick the error text.
                 _searchBy = searchViewModel.SearchBy;
                 searchViewModel.SaveSearchInHistory = true;
-				Task<SearchResult> task = searchViewModel.DoSearch();
-
 				// Result blocks this background thread until DoSearch finishes. A failure in
 				// DoSearch surfaces here as AggregateException.
-				return(task.Result);
+				return searchViewModel.DoSearch().Result;
 			}
 
 			protected override void OnPostExecute(SearchResult result)
