@@ -34,35 +34,30 @@ namespace GARDANIA.RegoCheck
         /// </summary>
         public static bool operator >= (Version c1, Version c2)
         {
-            // Both operands must be non-null; a null throws on member access.
-            var left = (c1.Major, c1.Minor, c1.Build);
-            var right = (c2.Major, c2.Minor, c2.Build);
-
-            return left.CompareTo(right) >= 0;
+            return Compare(c1, c2) >= 0;
         }
 
         public static bool operator <= (Version c1, Version c2)
         {
-            var left = (c1.Major, c1.Minor, c1.Build);
-            var right = (c2.Major, c2.Minor, c2.Build);
-
-            return left.CompareTo(right) <= 0;
+            return Compare(c1, c2) <= 0;
         }
 
         public static bool operator > (Version c1, Version c2)
         {
-            var left = (c1.Major, c1.Minor, c1.Build);
-            var right = (c2.Major, c2.Minor, c2.Build);
-
-            return left.CompareTo(right) > 0;
+            return Compare(c1, c2) > 0;
         }
 
         public static bool operator < (Version c1, Version c2)
         {
-            var left = (c1.Major, c1.Minor, c1.Build);
-            var right = (c2.Major, c2.Minor, c2.Build);
+            return Compare(c1, c2) < 0;
+        }
 
-            return left.CompareTo(right) < 0;
+        /// <summary>
+        /// Both operands must be non-null; a null throws on member access.
+        /// </summary>
+        static int Compare(Version c1, Version c2)
+        {
+            return (c1.Major, c1.Minor, c1.Build).CompareTo((c2.Major, c2.Minor, c2.Build));
         }
 
     }
