@@ -348,10 +348,11 @@ namespace GARDANIA.RegoCheck.Common
                 // The mode follows whichever field is non-empty, and the prefix match ignores
                 // case; a null term matches like an empty one. At most 20 of the newest matches are
                 // shown.
+                var prefix = Term ?? string.Empty;
                 if (SearchBy == SearchByOption.ByVIN)
-                    searches = Repository.Find(term => term.VIN!=null && term.VIN.StartsWith(Term ?? string.Empty, StringComparison.CurrentCultureIgnoreCase)).OrderByDescending(term => term.SearchedDate).Take(20);
+                    searches = Repository.Find(term => term.VIN!=null && term.VIN.StartsWith(prefix, StringComparison.CurrentCultureIgnoreCase)).OrderByDescending(term => term.SearchedDate).Take(20);
                 else
-                    searches = Repository.Find(term => term.Plate != null && term.Plate.StartsWith(Term ?? string.Empty, StringComparison.CurrentCultureIgnoreCase)).OrderByDescending(term => term.SearchedDate).Take(20);
+                    searches = Repository.Find(term => term.Plate != null && term.Plate.StartsWith(prefix, StringComparison.CurrentCultureIgnoreCase)).OrderByDescending(term => term.SearchedDate).Take(20);
                 var searchModels = new List<SearchViewModel>();
                 foreach (var search in searches)
                 {
